@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// This type has no members, so attaching it adds no behaviour.
+/// </summary>
+public class game3target : MonoBehaviour {
+
+}

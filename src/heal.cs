@@ -1,0 +1,11 @@
+using UnityEngine;
+using UnityEngine.UI;
+using UnityEngine.SceneManagement;
+
+/// <summary>
+/// Empty component. It has no fields or callbacks, so attaching it changes nothing.
+/// </summary>
+[System.Serializable]
+ public class heal : MonoBehaviour {
+
+}

@@ -1,0 +1,133 @@
+using UnityEngine;
+
+[System.Serializable]
+public class holder3 : MonoBehaviour
+{
+	public Transform[] e = new Transform[6];
+	public Transform[] ne = new Transform[5];
+	public Transform[] a = new Transform[5];
+	public Transform coins;
+	public Transform[] pos = new Transform[5];
+	public Transform mypos;
+	public Transform t0;
+	public Transform t1;
+	public Transform t2;
+	public Transform t3;
+	public Transform attacker;
+	public int focus;
+	public int i;
+	public int item;
+	public int rand;
+	public int iteme;
+	public int itemo1;
+	public int itemo2;
+	public int gap;
+	public float xpos;
+	public Transform enemy;
+	public Transform ob1,ob2,leftob,rightob;
+	public int holderpositions;
+	
+	public virtual int random ()
+	{
+		rand = Random.Range (0, 65);
+		if (rand < 10) {
+			item = 0;
+		} else {
+			if (rand <= 35) {
+				item = 1;
+			} else {
+				if (rand <= 45) {
+					item = 2;
+				} else {
+					if (rand <= 65) {
+						item = 3;
+					} else {
+						item = 4;
+					}
+				}
+			}
+		}
+		return item;
+	}
+	
+	public virtual void Start ()
+	{
+		holderpositions=3;
+		// Picks any of the six entries in e.
+		getE ();
+		// One chance in five to replace the enemy with coins and set trophyon.
+		if (getrandom(0,5)<1)
+		{
+			if (RStatus.groundrunning==false)
+			{
+				RStatus.trophyon=true;
+				getArmour();
+			}
+			else if (RStatus.groundrunning==true)
+			{
+				RStatus.trophyon=true;
+				getArmour();
+			}
+		}
+		// 10% chance (0 or 1 of 0–19), and only while archerer is false. Setting it blocks further
+		// attackers.
+		if (getrandom(0,20)<=1 && RStatus.makesides==true && RStatus.archerer==false)
+		{
+			getandcreateattacker();
+			RStatus.archerer=true;
+		}
+		// Runs last, so mypos and enemy refer to the main piece afterwards.
+		create ();
+	}
+	
+	public virtual void getNE ()
+	{
+		item = getrandom(0,5);
+		t0 = this.ne [item];
+	}
+	
+	public virtual void getE ()
+	{
+		item = getrandom(0,6);
+		t0 = this.e [item];
+		Debug.Log("item set");
+	}
+	
+	public virtual void getArmour ()
+	{
+		t0 = this.coins;
+	}
+	
+	public virtual void create ()
+	{
+		// The int Range max is exclusive, so slots 0–2 are used. Attackers take 3–4.
+		mypos = this.pos [getrandom (0, holderpositions)];
+		Debug.Log(item);
+		enemy = (Transform)Instantiate (t0, new Vector3 (0, 0, 0), Quaternion.Euler (0, 180, 0));
+		enemy.gameObject.active = true;
+		// Parenting keeps the world position, so localPosition is reset onto the slot.
+		enemy.parent = mypos;
+		enemy.localPosition = new Vector3 (0,0,0);
+	}
+	
+	public virtual int getrandom (int a, int b)
+	{
+		return Random.Range (a, b);
+	}
+	
+	public virtual void getandcreateattacker ()
+	{
+		// Range(0,1) always yields 0, so only a[0] appears.
+		item=getrandom(0,1);
+		attacker = this.a [item];
+		mypos = this.pos [getrandom(3,5)];
+		enemy = (Transform)Instantiate (attacker, new Vector3 (0, 0, 0), Quaternion.Euler (0, 180, 0));
+		enemy.gameObject.active = true;
+		enemy.parent = mypos;
+		enemy.localPosition = new Vector3 (0,0,1);
+	}
+	
+	public virtual void Main ()
+	{
+	}
+}

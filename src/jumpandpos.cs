@@ -1,0 +1,16 @@
+using UnityEngine;
+using UnityEngine.UI;
+using UnityEngine.SceneManagement;
+
+/// <summary>
+/// Callbacks are empty, so trigger contacts on this object do nothing.
+/// </summary>
+[System.Serializable]
+ public class jumpandpos : MonoBehaviour {
+
+		 public virtual void Start () {
+	}
+	 public virtual void OnTriggerEnter (Collider o) {
+
+	}
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+using UnityEngine.UI;
+using UnityEngine.SceneManagement;
+
+/// <summary>
+/// Empty component with no fields or callbacks.
+/// </summary>
+[System.Serializable]
+ public class lionattack : MonoBehaviour {
+
+}

@@ -1,0 +1,16 @@
+using UnityEngine;
+using UnityEngine.UI;
+using UnityEngine.SceneManagement;
+
+[System.Serializable]
+ public class lookat : MonoBehaviour {
+
+	public Transform target;
+	
+	 /// <summary>
+	 /// Re-aims every frame, so the object keeps facing a moving target.
+	 /// </summary>
+	 public virtual void Update () {
+		transform.LookAt(target);
+	}
+}

@@ -1,0 +1,14 @@
+[System.Serializable]
+public class ramcollider : UnityEngine.MonoBehaviour
+{
+	public ramcollider()
+	{
+	}
+
+	/// <summary>
+	/// Empty Main is never called by the engine; kept for UnityScript parity.
+	/// </summary>
+	public virtual void Main()
+	{
+	}
+}

@@ -1,0 +1,31 @@
+[System.Serializable]
+public class resetdude : UnityEngine.MonoBehaviour
+{
+	public UnityEngine.Vector3 previous;
+	public float wh;
+	
+	public resetdude()
+	{
+	}
+	
+	public virtual void Start()
+	{
+		// Ground level is fixed at zero; any frame ending below it is undone.
+		wh = 0;
+		previous = ((UnityEngine.Component)this).transform.position;
+	}
+	
+	public virtual void Update()
+	{
+		// Restores the last position at or above zero, so the object never stays below ground.
+		if (!(((UnityEngine.Component)this).transform.position.y >= wh))
+		{
+			((UnityEngine.Component)this).transform.position = previous;
+		}
+		previous = ((UnityEngine.Component)this).transform.position;
+	}
+	
+	public virtual void Main()
+	{
+	}
+}

@@ -1,0 +1,22 @@
+[System.Serializable]
+public class s11troll : UnityEngine.MonoBehaviour
+{
+	public UnityEngine.Animation canimation;
+	
+	public s11troll()
+	{
+	}
+	
+	public virtual void Start()
+	{
+		// Throws if no Animation component is attached to this object.
+		canimation = (UnityEngine.Animation)((UnityEngine.Component)this).GetComponent(typeof(UnityEngine.Animation));
+		canimation.Play("getpower");
+		// Queued clip starts only after the getpower clip finishes.
+		canimation.PlayQueued("onceAttack_01");
+	}
+	
+	public virtual void Main()
+	{
+	}
+}

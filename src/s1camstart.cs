@@ -1,0 +1,11 @@
+[System.Serializable]
+public class s1camstart : UnityEngine.MonoBehaviour
+{
+	public s1camstart()
+	{
+	}
+
+	public virtual void Main()
+	{
+	}
+}

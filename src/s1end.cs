@@ -1,0 +1,23 @@
+[System.Serializable]
+public class s1end : UnityEngine.MonoBehaviour
+{
+	public s1end()
+	{
+	}
+	
+	public virtual void Start()
+	{
+	}
+	
+	public virtual void OnTriggerEnter(UnityEngine.Collider other)
+	{
+		// Matches the hero by object name; renaming it silently stops this trigger.
+		if (((UnityEngine.Object)((UnityEngine.Component)other).gameObject).name == "SpartanKing")
+		{
+		}
+	}
+	
+	public virtual void Main()
+	{
+	}
+}

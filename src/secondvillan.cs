@@ -1,0 +1,11 @@
+[System.Serializable]
+public class secondvillan : UnityEngine.MonoBehaviour
+{
+	public secondvillan()
+	{
+	}
+
+	public virtual void Main()
+	{
+	}
+}

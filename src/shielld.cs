@@ -1,0 +1,22 @@
+[System.Serializable]
+public class shielld : UnityEngine.MonoBehaviour
+{
+	public shielld()
+	{
+	}
+	
+	public virtual void Start()
+	{
+	}
+	
+	/// <summary>
+	/// Empty Update still costs a per-frame engine call.
+	/// </summary>
+	public virtual void Update()
+	{
+	}
+	
+	public virtual void Main()
+	{
+	}
+}

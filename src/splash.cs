@@ -1,0 +1,11 @@
+[System.Serializable]
+public class splash : UnityEngine.MonoBehaviour
+{
+	public splash()
+	{
+	}
+
+	public virtual void Main()
+	{
+	}
+}

@@ -1,0 +1,20 @@
+[System.Serializable]
+public class textsize : UnityEngine.MonoBehaviour
+{
+	public textsize()
+	{
+	}
+
+	public virtual void Start()
+	{
+		((UnityEngine.GUIText)((UnityEngine.Component)this).gameObject.GetComponent(typeof(UnityEngine.GUIText))).fontSize = UnityEngine.Screen.height / 15;
+	}
+	
+	public virtual void Update()
+	{
+	}
+	
+	public virtual void Main()
+	{
+	}
+}

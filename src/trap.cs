@@ -1,0 +1,24 @@
+[System.Serializable]
+public class trap : UnityEngine.MonoBehaviour
+{
+	public UnityEngine.Animation canimation;
+	
+	public trap()
+	{
+	}
+	
+	public virtual void OnTriggerEnter(UnityEngine.Collider other)
+	{
+		// Fires only for the hero rig's pelvis bone, not other colliders.
+		if (((UnityEngine.Object)((UnityEngine.Component)other).gameObject).name == "Bip01 Pelvis")
+		{
+			// Looked up on each hit; throws if no Animation component is attached.
+			canimation = (UnityEngine.Animation)((UnityEngine.Component)this).GetComponent(typeof(UnityEngine.Animation));
+			canimation.Play("Up Down");
+		}
+	}
+	
+	public virtual void Main()
+	{
+	}
+}
