@@ -269,7 +269,7 @@ public class RStatus : MonoBehaviour
         playing = true;
         home = false;
         StatesCS.home = false;
-        herocollider.GetComponent(typeof(Collider)).enabled = true;
+        ((Collider)herocollider.GetComponent(typeof(Collider))).enabled = true;
         running = true;
         groundrunning = false;
         startrun();
@@ -376,11 +376,11 @@ public class RStatus : MonoBehaviour
     {
         divecam1.active = false;
         startswitchcam();
-        gamecam.GetComponent(typeof(Animation)).Stop();
+        ((Animation)gamecam.GetComponent(typeof(Animation))).Stop();
         cheroanimation.Play("idle B");
         diveaccel = false;
         transform.position = startpos.position;
-        outer.GetComponent(typeof(Animation)).Stop();
+        ((Animation)outer.GetComponent(typeof(Animation))).Stop();
         outer.localPosition = new Vector3(0, 0, 0);
         outer.localRotation = outersample.localRotation;
         waterfall.gameObject.active = false;
@@ -498,7 +498,7 @@ public class RStatus : MonoBehaviour
     {
 
         yield return new WaitForSeconds(0.5f);
-        herocollider.GetComponent(typeof(Collider)).enabled = true;
+        ((Collider)herocollider.GetComponent(typeof(Collider))).enabled = true;
         yield return new WaitForSeconds(1f);
         killerrevive.active = false;
         obstacleno = 0;

@@ -1,0 +1,35 @@
+using System.Reflection;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>Each test starts from an empty scene, fresh engine state and the game's statics at their start values.</summary>
+public abstract class SceneTest
+{
+    protected SceneTest()
+    {
+        Engine.Reset();
+        foreach (var type in typeof(RStatus).Assembly.GetTypes())
+        {
+            foreach (var f in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
+                if (!f.IsInitOnly && !f.IsLiteral && !type.IsGenericTypeDefinition) f.SetValue(null, f.FieldType.IsValueType ? System.Activator.CreateInstance(f.FieldType) : null);
+            type.TypeInitializer?.Invoke(null, null);
+        }
+    }
+
+    protected static GameObject Obj(string name, GameObject parent = null, bool active = true)
+    {
+        var o = new GameObject(name);
+        if (parent != null) o.transform.parent = parent.transform;
+        o.SetActive(active);
+        return o;
+    }
+
+    protected static BoxCollider Trigger(GameObject o)
+    {
+        var c = o.AddComponent<BoxCollider>();
+        c.isTrigger = true;
+        return c;
+    }
+}
