@@ -406,8 +406,7 @@ public class RStatus : MonoBehaviour
         jumptut.active = false;
         movetut.active = false;
         tilttut.active = false;
-        // tilttut is switched off twice; swimtut is never switched off here.
-        tilttut.active = false;
+        swimtut.active = false;
         swipeupstandby = false;
         swipedownstandby = false;
         swipesidestandby = false;

@@ -4,8 +4,6 @@ public class bloodyscreen : MonoBehaviour {
 public RectTransform me;
 
 void Start () {
-// Rect is a struct, so setting height on this copy leaves the RectTransform unchanged.
-Rect rect = me.rect;
-rect.height = Screen.height;
+me.SetSizeWithCurrentAnchors(RectTransform.Axis.Vertical, Screen.height);
 }
 }

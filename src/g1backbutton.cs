@@ -5,7 +5,10 @@ using UnityEngine.UI;
 public class g1backbutton : MonoBehaviour {
 	
 	/// <summary>
-	/// Holds no logic; Main is an empty method here.
+	/// The back button's click handler: asks g1ponmenu to go back to the menu.
 	/// </summary>
+	public void OnClick(){
+		g1ponmenu.backhomeswitch=true;
+	}
 	public void  Main (){}
 }

@@ -21,7 +21,7 @@ public class trapcollider : MonoBehaviour {
 			if(g1ponmenu.playing)
 			{
 				canimation=(Animation)GetComponent(typeof(Animation));
-				achillesanimation=(Animation)GetComponent(typeof(Animation));
+				achillesanimation=(Animation)Achilles.GetComponent(typeof(Animation));
 				caudio.volume=1;
 				caudio.PlayOneShot(hitSound);
 				caudio.PlayOneShot(crySound);
