@@ -51,16 +51,16 @@ public class accelerometer : MonoBehaviour {
 
 		}
 
-		// Keeps x within ±1.5, and clamping also forces z to 0.
+		// Keeps x within ±1.5.
 		if(transform.position.x > 1.5){
 	
-			transform.position = new Vector3(1.5f,transform.position.y,0);
+			transform.position = new Vector3(1.5f,transform.position.y,transform.position.z);
 
 		}
 		
 		if (transform.position.x < -1.5){
 	
-			transform.position = new Vector3(-1.5f,transform.position.y,0);
+			transform.position = new Vector3(-1.5f,transform.position.y,transform.position.z);
 	
 
 		}
