@@ -18,10 +18,10 @@ while ((line = Console.ReadLine()) != null)
     switch (words[0])
     {
         case "start": scene.status.StartGame(); break;
-        case "left": Swipe(-150, 0); break;
-        case "right": Swipe(150, 0); break;
-        case "up": Swipe(0, 150); break;
-        case "down": Swipe(0, -150); break;
+        case "left": RunnerScene.Swipe(-150, 0); break;
+        case "right": RunnerScene.Swipe(150, 0); break;
+        case "up": RunnerScene.Swipe(0, 150); break;
+        case "down": RunnerScene.Swipe(0, -150); break;
         case "tilt" when hasNumber: Input.acceleration = new Vector3(number, 0, 0); break;
         case "pause": scene.buttons.OnClick(); break;
         case "back": Input.PressKey(KeyCode.Escape); Engine.Run(0.1f); break;
@@ -30,17 +30,4 @@ while ((line = Console.ReadLine()) != null)
         default: Console.WriteLine(commands); continue;
     }
     Console.WriteLine(scene.Line());
-}
-
-// A swipe: a touch that begins, moves and ends over three frames.
-static void Swipe(float dx, float dy)
-{
-    var from = new Vector2(540, 960);
-    var to = new Vector2(540 + dx, 960 + dy);
-    Input.touches = new[] { new Touch { phase = TouchPhase.Began, position = from } };
-    Engine.Step();
-    Input.touches = new[] { new Touch { phase = TouchPhase.Moved, position = to } };
-    Engine.Step();
-    Input.touches = new[] { new Touch { phase = TouchPhase.Ended, position = to } };
-    Engine.Step();
 }

@@ -179,6 +179,18 @@ public class RunnerScene
         maker.groundholders = maker.holders;
     }
 
+    /// <summary>A swipe: a touch that begins, moves and ends over three frames.</summary>
+    public static void Swipe(float dx, float dy)
+    {
+        var from = new Vector2(540, 960);
+        var to = new Vector2(540 + dx, 960 + dy);
+        foreach (var (phase, at) in new[] { (TouchPhase.Began, from), (TouchPhase.Moved, to), (TouchPhase.Ended, to) })
+        {
+            Input.touches = new[] { new Touch { phase = phase, position = at } };
+            Engine.Step();
+        }
+    }
+
     public string State =>
         Buttons.IsPause ? "paused" : RStatus.playing ? "playing" : goscreen.activeSelf ? "game over" : "menu";
 

@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using UnityEngine;
 using Xunit;
@@ -25,6 +27,11 @@ public abstract class SceneTest
         o.SetActive(active);
         return o;
     }
+
+    // Every live object of that name, inactive ones too.
+    protected static IEnumerable<GameObject> Named(string name) =>
+        ((List<GameObject>)typeof(Engine).GetField("objects", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null))
+            .Where(o => o.name == name).ToList();
 
     protected static BoxCollider Trigger(GameObject o)
     {
