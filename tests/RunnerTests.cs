@@ -179,10 +179,12 @@ public class RunnerTests : SceneTest
         Assert.Equal(1, Time.timeScale);
         Assert.False(s.pauseScreen.activeSelf || StatesCS.paused);
 
+        s.swimtut.SetActive(true);
         Touch("obrock");
         Input.PressKey(KeyCode.Escape);
         Engine.Run(0.1f);
         Assert.Equal("menu", s.State);
+        Assert.False(s.swimtut.activeSelf);
         Assert.True(RStatus.home && s.menu.activeSelf && !s.game.activeSelf && !s.goscreen.activeSelf);
         Assert.Equal(-540, s.player.transform.position.z);
     }
