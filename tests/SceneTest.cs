@@ -9,15 +9,16 @@ using Xunit;
 /// <summary>Each test starts from an empty scene, fresh engine state and the game's statics at their start values.</summary>
 public abstract class SceneTest
 {
+    // The game's static fields as they start, read before any test changes them.
+    static readonly List<(FieldInfo field, object value)> start = typeof(RStatus).Assembly.GetTypes()
+        .Where(t => !t.IsGenericTypeDefinition)
+        .SelectMany(t => t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
+        .Where(f => !f.IsInitOnly && !f.IsLiteral).Select(f => (f, f.GetValue(null))).ToList();
+
     protected SceneTest()
     {
         Engine.Reset();
-        foreach (var type in typeof(RStatus).Assembly.GetTypes())
-        {
-            foreach (var f in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
-                if (!f.IsInitOnly && !f.IsLiteral && !type.IsGenericTypeDefinition) f.SetValue(null, f.FieldType.IsValueType ? System.Activator.CreateInstance(f.FieldType) : null);
-            type.TypeInitializer?.Invoke(null, null);
-        }
+        foreach (var (field, value) in start) field.SetValue(null, value);
     }
 
     protected static GameObject Obj(string name, GameObject parent = null, bool active = true)
