@@ -116,7 +116,6 @@ namespace UnityEngine
     {
         internal Collision(Collider other) { collider = other; }
         public Collider collider { get; }
-        public GameObject gameObject => collider.gameObject;
         public Transform transform => collider.transform;
     }
 

@@ -35,7 +35,6 @@ namespace UnityEngine
         [NonSerialized] internal bool activeSelfFlag = true;
         public Transform transform { get; }
 
-        public GameObject() : this("New Game Object") { }
         public GameObject(string name)
         {
             this.name = name;

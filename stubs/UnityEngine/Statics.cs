@@ -77,7 +77,6 @@ namespace UnityEngine
         static System.Random source = new System.Random(0);
         public static void InitState(int seed) => source = new System.Random(seed);
         public static int Range(int min, int max) => min >= max ? min : source.Next(min, max);
-        public static float Range(float min, float max) => min + (float)source.NextDouble() * (max - min);
     }
 
     public static class Debug
