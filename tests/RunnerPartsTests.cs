@@ -200,16 +200,21 @@ public class RunnerPartsTests : SceneTest
         Assert.Equal(new Vector3(0, -547, 200.2f).ToString(), plane.transform.position.ToString());
     }
 
-    [Fact]
-    public void R14_a_tutorial_prompt_slows_time_until_the_prompted_swipe()
+    // The tutorial's collider ahead of the hero, with its four prompts hidden.
+    static tutorialon Prompter()
     {
-        var prompter = Obj("tutorialcollider");
-        Trigger(prompter);
-        var tut = prompter.AddComponent<tutorialon>();
+        var tut = Trigger(Obj("tutorialcollider")).gameObject.AddComponent<tutorialon>();
         tut.countertut = Obj("c", active: false); tut.attacktut = Obj("a", active: false);
         tut.jumptut = Obj("j", active: false); tut.movetut = Obj("m", active: false);
         RStatus.showtutorial = true;
         Engine.Step();
+        return tut;
+    }
+
+    [Fact]
+    public void R14_a_tutorial_prompt_slows_time_until_the_prompted_swipe()
+    {
+        var tut = Prompter();
         Obj("objump").AddComponent<BoxCollider>();
         Engine.Step();
         Assert.True(tut.jumptut.activeSelf && RStatus.swipeupstandby);
@@ -225,13 +230,7 @@ public class RunnerPartsTests : SceneTest
     [Fact]
     public void The_tutorial_prompts_each_kind_once_and_resets_after_four()
     {
-        var prompter = Obj("tutorialcollider");
-        Trigger(prompter);
-        var tut = prompter.AddComponent<tutorialon>();
-        tut.countertut = Obj("c", active: false); tut.attacktut = Obj("a", active: false);
-        tut.jumptut = Obj("j", active: false); tut.movetut = Obj("m", active: false);
-        RStatus.showtutorial = true;
-        Engine.Step();
+        var tut = Prompter();
         foreach (var name in new[] { "flyArrow", "enemyWolf", "obrock", "obrock", "objump" })
         {
             var o = Obj(name);
@@ -245,7 +244,7 @@ public class RunnerPartsTests : SceneTest
         Obj("obrock").AddComponent<BoxCollider>();
         Engine.Step();
         Assert.False(RStatus.showtutorial);
-        Assert.False(prompter.activeSelf);
+        Assert.False(tut.gameObject.activeSelf);
         Assert.Equal(0, tutorialon.counter);
     }
 

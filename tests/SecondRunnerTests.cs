@@ -64,15 +64,14 @@ public class SecondRunnerTests : SceneTest
     public void Copies_left_behind_the_player_are_removed()
     {
         Menu();
-        var near = Obj("rock(Clone)");
-        near.transform.position = new Vector3(0, 0, -5);
-        near.AddComponent<g1killob>().player = menu.transform;
-        var far = Obj("rock(Clone)");
-        far.transform.position = new Vector3(0, 0, -10);
-        far.AddComponent<g1killob>().player = menu.transform;
-        var original = Obj("rock");
-        original.transform.position = new Vector3(0, 0, -10);
-        original.AddComponent<g1killob>().player = menu.transform;
+        GameObject Rock(string name, float z)
+        {
+            var rock = Obj(name);
+            rock.transform.position = new Vector3(0, 0, z);
+            rock.AddComponent<g1killob>().player = menu.transform;
+            return rock;
+        }
+        var (near, far, original) = (Rock("rock(Clone)", -5), Rock("rock(Clone)", -10), Rock("rock", -10));
         var terrain = Obj("terrain(Clone)");
         terrain.transform.position = new Vector3(0, 0, -160);
         terrain.AddComponent<g1killterrain>().player = menu.transform;

@@ -160,19 +160,19 @@ namespace UnityEngine
         static void Contacts()
         {
             var colliders = Live<Collider>().Where(c => c.enabled).ToList();
-            var now = new HashSet<(Collider, Collider)>();
+            var current = new HashSet<(Collider, Collider)>();
             for (int i = 0; i < colliders.Count; i++)
                 for (int j = i + 1; j < colliders.Count; j++)
-                    if (colliders[i].Overlaps(colliders[j])) now.Add((colliders[i], colliders[j]));
+                    if (colliders[i].Overlaps(colliders[j])) current.Add((colliders[i], colliders[j]));
             var before = touching;
-            touching = now;
-            foreach (var (a, b) in now.Where(p => !before.Contains(p)).ToList())
+            touching = current;
+            foreach (var (a, b) in current.Where(p => !before.Contains(p)).ToList())
             {
                 if (a.destroyed || b.destroyed) continue;
                 if (a.isTrigger || b.isTrigger) { Tell(a, "OnTriggerEnter", b); Tell(b, "OnTriggerEnter", a); }
                 else { Tell(a, "OnCollisionEnter", new Collision(b)); Tell(b, "OnCollisionEnter", new Collision(a)); }
             }
-            foreach (var (a, b) in before.Where(p => !now.Contains(p)).ToList())
+            foreach (var (a, b) in before.Where(p => !current.Contains(p)).ToList())
             {
                 if (a.destroyed || b.destroyed || !(a.isTrigger || b.isTrigger)) continue;
                 Tell(a, "OnTriggerExit", b); Tell(b, "OnTriggerExit", a);
@@ -233,8 +233,8 @@ namespace UnityEngine
             var map = new Dictionary<Object, Object>();
             var copy = CopyTree(root, null, map);
             copy.name = root.name + "(Clone)";
-            if (position.HasValue) copy.transform.position = position.Value;
-            if (rotation.HasValue) copy.transform.rotation = rotation.Value;
+            copy.transform.position = position ?? root.transform.position;
+            copy.transform.rotation = rotation ?? root.transform.rotation;
             foreach (var pair in map.Where(p => p.Key is Component))
                 CopyFields((Component)pair.Key, (Component)pair.Value, map);
             foreach (var b in map.Values.OfType<MonoBehaviour>().ToList())
