@@ -250,7 +250,7 @@ namespace UnityEngine
             copy.transform.localPosition = source.transform.localPosition;
             copy.transform.localRotation = source.transform.localRotation;
             copy.transform.localScale = source.transform.localScale;
-            if (parent != null) { parent.children.Add(copy.transform); SetParentField(copy.transform, parent); }
+            if (parent != null) { parent.children.Add(copy.transform); copy.transform.parentTransform = parent; }
             foreach (var c in source.components.Where(c => !(c is Transform)))
             {
                 var cc = (Component)Activator.CreateInstance(c.GetType(), true);
@@ -263,8 +263,6 @@ namespace UnityEngine
             return copy;
         }
 
-        static readonly FieldInfo parentField = typeof(Transform).GetField("parentTransform", BindingFlags.Instance | BindingFlags.NonPublic);
-        static void SetParentField(Transform t, Transform parent) => parentField.SetValue(t, parent);
 
         // Scripts keep their public fields; the engine's own components keep all but their [NonSerialized] state.
         static void CopyFields(Component from, Component to, Dictionary<Object, Object> map)

@@ -101,7 +101,7 @@ namespace UnityEngine
 
     public class Transform : Component
     {
-        [NonSerialized] Transform parentTransform;
+        [NonSerialized] internal Transform parentTransform;
         [NonSerialized] internal readonly List<Transform> children = new List<Transform>();
         public Vector3 localPosition;
         public Quaternion localRotation = Quaternion.identity;
