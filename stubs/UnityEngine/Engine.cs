@@ -263,7 +263,6 @@ namespace UnityEngine
             return copy;
         }
 
-
         // Scripts keep their public fields; the engine's own components keep all but their [NonSerialized] state.
         static void CopyFields(Component from, Component to, Dictionary<Object, Object> map)
         {
