@@ -26,9 +26,9 @@ public class g1infiniteterrain : MonoBehaviour {
 		Debug.Log("Entrance " + other.name);
 		if( other.name == "Bip01 Pelvis" ){
 			Debug.Log("Entrance");
-			// A spawned copy turns off the runner's collider after its first entry, so that copy's
+			// A spawned copy turns off its own collider after its first entry, so that copy's
 			// later triggers stop firing.
-			if( this.gameObject.name.EndsWith("(Clone)") ) other.enabled = false;
+			if( this.gameObject.name.EndsWith("(Clone)") ) ((Collider)GetComponent(typeof(Collider))).enabled = false;
 			
 			// Range excludes 44, so item is 0–43 and the two halves pick terrain1 or terrain2
 			// equally.

@@ -171,7 +171,7 @@ public class g1updaterscript : MonoBehaviour {
 		}
 
 		//cars moving
-		if(transform.position.z%cargap==0 ){
+		if(intpos%cargap==0 ){
 			// Skips z = 0, where the modulo would match before the player has moved.
 			if(transform.position.z >0){
 				currentcar = intpos;

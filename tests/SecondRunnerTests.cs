@@ -94,14 +94,12 @@ public class SecondRunnerTests : SceneTest
         Assert.Equal(8, g1updaterscript.score);
         Engine.Step();
         Assert.Equal(8, g1updaterscript.score);
-        runner.transform.position = new Vector3(2, 0, 20);
+        runner.transform.position = new Vector3(2, 0, 20.5f);
         Engine.Step();
         var spawned = samples.SelectMany(o => Named(o.name + "(Clone)")).ToList();
         Assert.Equal(2, spawned.Count);
-        Assert.All(spawned, o => Assert.Equal(40, o.transform.position.z));
+        Assert.All(spawned, o => Assert.Equal(40.5f, o.transform.position.z));
         Assert.Contains(spawned, o => o.transform.position.x == 1.5f);
-        runner.transform.position = new Vector3(0, 0, 22.5f);
-        Engine.Step();
         Assert.Equal(16, g1updaterscript.score);
     }
 
@@ -112,7 +110,7 @@ public class SecondRunnerTests : SceneTest
         Obj("Holder1", places, active: false);
         var edge = Obj("edge(Clone)");
         edge.transform.position = new Vector3(0, 0, 10);
-        Trigger(edge);
+        var edgeTrigger = Trigger(edge);
         var terrain = edge.AddComponent<g1infiniteterrain>();
         terrain.terrain1 = terrain.terrain2 = Obj("road", active: false).transform;
         edge.AddComponent<g1makemoreobstacles>();
@@ -124,7 +122,7 @@ public class SecondRunnerTests : SceneTest
         var holder = Named("Holder1(Clone)").Single();
         Assert.True(holder.activeSelf);
         Assert.Equal(70, holder.transform.position.z);
-        Assert.False(collider.enabled);
+        Assert.True(collider.enabled && !edgeTrigger.enabled);
     }
 
     [Fact]
