@@ -461,9 +461,10 @@ public class RCollision : MonoBehaviour
 		
 		coingameover.text=""+RStatus.coinfinal;
 		
-		// Run coins are added to the saved total here, at game over. Gems are saved at the moment
-		// of pickup instead.
-		PlayerPrefs.SetInt("Total_Coin",PlayerPrefs.GetInt("Total_Coin",0)+RStatus.coinfinal);
+		// Run coins not yet saved are added to the saved total here, at game over, so a revived
+		// run saves each coin once. Gems are saved at the moment of pickup instead.
+		PlayerPrefs.SetInt("Total_Coin",PlayerPrefs.GetInt("Total_Coin",0)+RStatus.coinfinal-RStatus.coinsaved);
+		RStatus.coinsaved=RStatus.coinfinal;
 		// The comparison uses <=, so matching the saved high score also rewrites it and shows the
 		// new-high-score marker.
 		if(PlayerPrefs.GetInt("High_Score",0)<=RStatus.scorefinal)

@@ -31,6 +31,8 @@ public class RStatus : MonoBehaviour
     [System.NonSerialized]
     public static int coinfinal;
     [System.NonSerialized]
+    public static int coinsaved;
+    [System.NonSerialized]
     public static int gemfinal;
     [System.NonSerialized]
     public static bool playing;
@@ -94,7 +96,7 @@ public class RStatus : MonoBehaviour
     [System.NonSerialized]
     public static int divespeed;
   [System.NonSerialized]
-    public static int swimspeed;
+    public static float swimspeed;
    public GameObject hero;
     public Transform herocollider;
     public  Transform outer;
@@ -162,6 +164,7 @@ public class RStatus : MonoBehaviour
         // Revive cost starts at one gem each run and doubles after every paid revive.
         gemstorevive = 1;
         coinfinal = 0;
+        coinsaved = 0;
         groundgap = 16;
         coingame.text = "Coins : 0";
         gem.text = PlayerPrefs.GetInt("Gems", 0) + "";

@@ -81,16 +81,16 @@ public class Rmakeobstacles : MonoBehaviour {
 				if (RStatus.speed <= 16){
 					updategroundspeed();						
 				}	
-				if (RStatus.speed > 16 && RStatus.speed <= 22){
+				else if (RStatus.speed > 16 && RStatus.speed <= 22){
 					updategroundspeed2();						
 				}		
-				if (RStatus.speed > 22 && RStatus.speed <= 26){
+				else if (RStatus.speed > 22 && RStatus.speed <= 26){
 					updategroundspeed3();						
 				}		
-				if (RStatus.speed > 26 && RStatus.speed <= 38){
+				else if (RStatus.speed > 26 && RStatus.speed <= 38){
 					updategroundspeed4();						
 				}									
-				if (RStatus.speed > 38 && RStatus.speed <= 45){
+				else if (RStatus.speed > 38 && RStatus.speed <= 45){
 					updategroundspeed5();						
 				}					
 				// The gap narrows by 0.03 above 13 and by 0.01 above 11, then holds.
@@ -142,7 +142,7 @@ public class Rmakeobstacles : MonoBehaviour {
 	}		
 	public void updateswimspeed() {
 		if(RStatus.swimspeed < 12){
-			RStatus.swimspeed = (int)(RStatus.swimspeed + 0.4f);
+			RStatus.swimspeed = RStatus.swimspeed + 0.4f;
 		}
 	}
 }

@@ -44,7 +44,7 @@ public class RunnerPartsTests : SceneTest
     }
 
     [Theory]
-    [InlineData(10, 0.2f)]
+    [InlineData(15.9f, 0.2f)]
     [InlineData(20, 0.1f)]
     [InlineData(24, 0.05f)]
     [InlineData(30, 0.02f)]
@@ -93,7 +93,7 @@ public class RunnerPartsTests : SceneTest
         Engine.Step();
         var water = Named("water(Clone)").Single().transform.position;
         Assert.Equal(new Vector3(0, -547.9f, 20).ToString(), water.ToString());
-        Assert.Equal(9, RStatus.swimspeed);
+        Assert.Equal(9.4f, RStatus.swimspeed, 4);
     }
 
     [Fact]

@@ -397,7 +397,10 @@ public class RunnerTests : SceneTest
     public void R10_a_paid_revive_costs_doubling_gems_and_the_grace_timeline_follows()
     {
         Run();
+        Touch("coin");
+        Touch("coin");
         Touch("obrock");
+        Assert.Equal(2, PlayerPrefs.GetInt("Total_Coin"));
         s.status.revive();
         Assert.Equal(19, PlayerPrefs.GetInt("Gems"));
         Assert.Equal("2", s.status.gemgoneeded.text);
@@ -412,7 +415,11 @@ public class RunnerTests : SceneTest
         Engine.Run(2.1f);
         Assert.False(RStatus.reviving);
 
-        RStatus.playing = false;
+        Touch("coin");
+        Touch("obrock");
+        Assert.True(RStatus.coinfinal >= 3);
+        Assert.Equal(RStatus.coinfinal, PlayerPrefs.GetInt("Total_Coin"));
+        Assert.Equal("" + RStatus.coinfinal, s.coingameover.text);
         s.status.revive();
         Assert.Equal(17, PlayerPrefs.GetInt("Gems"));
         Assert.Equal(4, RStatus.gemstorevive);
