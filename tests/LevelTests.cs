@@ -167,7 +167,10 @@ public class LevelTests : SceneTest
         Assert.Equal(0.6f, Time.timeScale);
         Assert.True(ship.heroanim.IsPlaying("cry"));
         Assert.Equal(-1.4f, ram.GetComponent<Animation>()["walk"].speed);
-        Engine.Run(2.8f);
+        Engine.Run(1);
+        Assert.True(ram.GetComponent<Animation>().IsPlaying("walk"));
+        Engine.Run(1.8f);
+        Assert.False(ram.GetComponent<Animation>().IsPlaying("walk"));
         Assert.True(ship.fire1.activeSelf && !ship.fire2.activeSelf);
         Engine.Run(0.6f);
         Assert.True(ram.GetComponent<Animation>().IsPlaying("ready"));

@@ -33,7 +33,8 @@ namespace UnityEngine
         {
             queue.Clear();
             var s = this[name];
-            if (current != s) { Stop(); current = s; }
+            // A time set on the state before Play is where it starts.
+            if (current != s) { var time = s.time; Stop(); s.time = time; current = s; }
             return true;
         }
         public void CrossFade(string name, float fadeLength = 0.3f) => Play(name);
