@@ -26,10 +26,6 @@ public class g1infiniteterrain : MonoBehaviour {
 		Debug.Log("Entrance " + other.name);
 		if( other.name == "Bip01 Pelvis" ){
 			Debug.Log("Entrance");
-			// A spawned copy turns off its own collider after its first entry, so that copy's
-			// later triggers stop firing.
-			if( this.gameObject.name.EndsWith("(Clone)") ) ((Collider)GetComponent(typeof(Collider))).enabled = false;
-			
 			// Range excludes 44, so item is 0–43 and the two halves pick terrain1 or terrain2
 			// equally.
 			item = Random.Range(0,44);
@@ -43,6 +39,9 @@ public class g1infiniteterrain : MonoBehaviour {
 			// Each new section is placed 129 units ahead of this trigger along z, at x and y zero.
 			Transform thing = (Transform) Object.Instantiate( terrain, new Vector3(0,0,transform.position.z+129.0f), Quaternion.Euler(0,0,0) );
 			thing.gameObject.SetActive(true);
+			// A spawned copy turns off its own collider after its first entry, so that copy's
+			// later triggers stop firing.
+			if( this.gameObject.name.EndsWith("(Clone)") ) ((Collider)GetComponent(typeof(Collider))).enabled = false;
 		}
 	}
 	

@@ -112,17 +112,27 @@ public class SecondRunnerTests : SceneTest
         edge.transform.position = new Vector3(0, 0, 10);
         var edgeTrigger = Trigger(edge);
         var terrain = edge.AddComponent<g1infiniteterrain>();
-        terrain.terrain1 = terrain.terrain2 = Obj("road", active: false).transform;
+        var road = Obj("road", active: false);
+        Trigger(road);
+        var roadTerrain = road.AddComponent<g1infiniteterrain>();
+        terrain.terrain1 = terrain.terrain2 = roadTerrain.terrain1 = roadTerrain.terrain2 = road.transform;
         edge.AddComponent<g1makemoreobstacles>();
         var pelvis = Obj("Bip01 Pelvis");
         pelvis.transform.position = new Vector3(0, 0, 10);
         var collider = Trigger(pelvis);
         Engine.Step();
-        Assert.Equal(139, Named("road(Clone)").Single().transform.position.z);
+        var laid = Named("road(Clone)").Single();
+        Assert.Equal(139, laid.transform.position.z);
         var holder = Named("Holder1(Clone)").Single();
         Assert.True(holder.activeSelf);
         Assert.Equal(70, holder.transform.position.z);
         Assert.True(collider.enabled && !edgeTrigger.enabled);
+        Assert.Same(laid.transform, laid.GetComponent<g1infiniteterrain>().terrain1);
+        pelvis.transform.position = new Vector3(0, 0, 139);
+        Engine.Step();
+        var next = Named("road(Clone)(Clone)").Single();
+        Assert.Equal(268, next.transform.position.z);
+        Assert.True(next.GetComponent<BoxCollider>().enabled && !laid.GetComponent<BoxCollider>().enabled);
     }
 
     [Fact]
