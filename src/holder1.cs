@@ -3,8 +3,8 @@ using UnityEngine;
 [System.Serializable]
 public class holder1 : MonoBehaviour
 {
-	public Transform[] e = new Transform[5];
-	public Transform[] ne = new Transform[5];
+	public Transform[] e = new Transform[6];
+	public Transform[] ne = new Transform[6];
 	public Transform[] a = new Transform[5];
 	public Transform coins;
 	public Transform[] pos = new Transform[5];

@@ -117,6 +117,16 @@ public class RunnerPartsTests : SceneTest
             Assert.All(copies, c => Assert.StartsWith("pos", c.transform.parent.name));
             Assert.All(copies, c => Assert.True(c.activeSelf));
         }
+        // holder1's top band (97-99) picks the sixth piece of its own pieces.
+        Engine.Reset();
+        var land = Obj("holder");
+        var holder1 = land.AddComponent<holder1>();
+        System.Array.Fill(holder1.ne, Sample("piece").transform);
+        holder1.pos = Slots(land, 5);
+        Random.InitState(Enumerable.Range(0, 500).First(seed => { Random.InitState(seed); return Random.Range(0, 100) >= 97; }));
+        Engine.Step();
+        Assert.Equal(5, holder1.item);
+        Assert.Single(Named("piece(Clone)"));
     }
 
     [Fact]
