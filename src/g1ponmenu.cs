@@ -119,6 +119,8 @@ public class g1ponmenu : MonoBehaviour
         	AndroidJavaObject activityObj = tapPunchPage.GetStatic<AndroidJavaObject>("currentActivity");
 		
 			activityObj.Call("Launch");
+			activityObj.Dispose();
+			tapPunchPage.Dispose();
 			
 			
 

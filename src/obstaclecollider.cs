@@ -15,7 +15,8 @@ using UnityEngine;
 					if(other.gameObject.name =="Bip01" && g1ponmenu.playing){
 						// Components are fetched on each hit rather than cached.
 						caudio = (AudioSource)GetComponent(typeof(AudioSource));
-						achillesanimation = (Animation)Achilles.GetComponent(typeof(Animation));
+						if(Achilles != null)
+							achillesanimation = (Animation)Achilles.GetComponent(typeof(Animation));
 	        			caudio.volume = 1;
 						caudio.PlayOneShot(crySound);
 							g1ponmenu.playing = false; 	

@@ -21,7 +21,8 @@ public class trapcollider : MonoBehaviour {
 			if(g1ponmenu.playing)
 			{
 				canimation=(Animation)GetComponent(typeof(Animation));
-				achillesanimation=(Animation)Achilles.GetComponent(typeof(Animation));
+				if(Achilles!=null)
+					achillesanimation=(Animation)Achilles.GetComponent(typeof(Animation));
 				caudio.volume=1;
 				caudio.PlayOneShot(hitSound);
 				caudio.PlayOneShot(crySound);
@@ -29,12 +30,13 @@ public class trapcollider : MonoBehaviour {
 				g1ponmenu.first=false;
 				Debug.Log("Die ");
 				canimation.Play("Up Down");
-				ob2=Instantiate(blood,Achilles.transform.position,Quaternion.Euler(0, .2f , 0));
-				ob2.gameObject.active=true;
-				// The blood effect is removed half a second after it spawns.
-				Destroy(ob2.gameObject, 0.5f);
-				if(Achilles!=null)
+				if(Achilles!=null){
+					ob2=Instantiate(blood,Achilles.transform.position,Quaternion.Euler(0, .2f , 0));
+					ob2.gameObject.active=true;
+					// The blood effect is removed half a second after it spawns.
+					Destroy(ob2.gameObject, 0.5f);
 					achillesanimation.CrossFade("death",1);
+				}
 			}
 		}
 	}

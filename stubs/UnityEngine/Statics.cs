@@ -97,6 +97,8 @@ namespace UnityEngine
             calls.Add(className + "." + methodName);
             Debug.Log("Android call " + className + "." + methodName);
         }
+        /// <summary>Releases the Java reference; the stand-in holds none.</summary>
+        public void Dispose() { }
     }
 
     public class AndroidJavaClass : AndroidJavaObject
