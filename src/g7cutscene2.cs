@@ -116,7 +116,9 @@ public class g7cutscene2 : MonoBehaviour
 	{
 		screenanim.Play("screenon");
 		princepos.active = true;
-		passengers.active = false;
+		// cry() may have destroyed the passengers already.
+		if (passengers != null)
+			passengers.active = false;
 		Destroy(passengers);
 		// Deactivating this object also stops any coroutine still running on it.
 		gameObject.active = false;

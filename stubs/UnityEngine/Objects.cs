@@ -50,6 +50,8 @@ namespace UnityEngine
 
         public void SetActive(bool value)
         {
+            // As in Unity, a destroyed object can't be used any more.
+            if (destroyed) throw new InvalidOperationException("The GameObject " + name + " has been destroyed");
             if (activeSelfFlag == value) return;
             activeSelfFlag = value;
             if (value) Engine.AwakeUnder(this);
