@@ -2,8 +2,8 @@ using UnityEngine;
 using System.Collections;
 
 /// <summary>
-/// Each hero entry draws a fresh newrand, so any firing chain started earlier carries the old value
-/// and stops at its next check.
+/// Each hero entry moves newrand on by a random step, so any firing chain started earlier carries an
+/// old value and stops at its next check.
 /// </summary>
 [System.Serializable]
 public class archerFire : MonoBehaviour
@@ -32,7 +32,7 @@ void OnTriggerEnter(Collider o){
     bulb.active = true;
     targeted = true;
     if(StatesCS.alive){
-      newrand = Random.Range(0, 50);
+      newrand += Random.Range(1, 50);
       StartCoroutine(startfiringwithagap(newrand));
     }//alive
    }//target

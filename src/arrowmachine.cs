@@ -50,7 +50,7 @@ public void again(int rand){
     if(o.name == "Achilles"){
         meactive = true;
         // A new token retires any chain still running from an earlier entry.
-        newrand = Random.Range(0, 50);
+        newrand += Random.Range(1, 50);
         again(newrand);
     }else if(o.name == "attacker_orc_archer") bingo = true;
  }//enter

@@ -29,6 +29,8 @@ public IEnumerator makefirewithgap(int rand){
        childcollider.enabled = true;
   }
     yield return new WaitForSeconds(delayon);
+    // A newer cycle, started by a new entry, has the flames now.
+    if(rand != newrand) yield break;
     child.active = false;
     childcollider.enabled= false;
     yield return new WaitForSeconds(delayoff);
@@ -43,7 +45,8 @@ public void again(int rand){
  void OnTriggerEnter(Collider o){
     if(o.name == "Achilles"){
         meactive = true;
-        newrand = Random.Range(0, 50);
+        // Grows on each entry, so no older cycle keeps a matching token.
+        newrand += Random.Range(1, 50);
         StartCoroutine(makefirewithgap(newrand));
     }
  }//enter

@@ -41,10 +41,10 @@ public class ramFire : MonoBehaviour
             colliders++;
             bulb.active = true;
             targeted = true;
-            // Only the first entering collider starts a firing chain. A new random token makes any
-            // older chain stop at its next check.
+            // Only the first entering collider starts a firing chain. The token grows by a random
+            // step, so any older chain stops at its next check.
             if(StatesCS.alive && colliders == 1) {
-                    newrand =Random.Range(0,50);
+                    newrand +=Random.Range(1,50);
                     fireweapon(newrand);
                     bar.active=true;
                     baranim.Play("arrow5s");
