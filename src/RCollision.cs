@@ -381,7 +381,7 @@ public class RCollision : MonoBehaviour
 		else if (o.name == "newterrain")  {
 			// Places the next terrain piece at a fixed x and y, 50 units beyond the trigger along
 			// z.
-			GameObject newterrain = 	(GameObject)Instantiate(terrain, new Vector3 (-500, -550f, o.transform.position.z+50), Quaternion.identity);
+			GameObject newterrain = 	Instantiate(terrain, new Vector3 (-500, -550f, o.transform.position.z+50), Quaternion.identity);
 		}
 	}
 	public void dive(){
@@ -497,7 +497,7 @@ public class RCollision : MonoBehaviour
 	
 	// The blood is placed at a fixed height and parented to the player, so it moves with the
 	// player.
-	Transform blooz = (Transform)Instantiate(blood, new Vector3(transform.position.x,0.4f, transform.position.z), Quaternion.Euler(0,270,0));
+	Transform blooz = Instantiate(blood, new Vector3(transform.position.x,0.4f, transform.position.z), Quaternion.Euler(0,270,0));
 	blooz.gameObject.active=true;
 	blooz.parent=player;
 }
@@ -509,7 +509,7 @@ public class RCollision : MonoBehaviour
 		if(o.Find("neck")!=null)
 		spawnpos=o.Find("neck").position;
 		
-		Transform blooz = (Transform)Instantiate(blood, new Vector3(0,0,0), Quaternion.Euler(0,270,0));
+		Transform blooz = Instantiate(blood, new Vector3(0,0,0), Quaternion.Euler(0,270,0));
 		blooz.gameObject.active=true;
 		blooz.transform.position=spawnpos;
 		

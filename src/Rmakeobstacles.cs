@@ -53,7 +53,7 @@ public class Rmakeobstacles : MonoBehaviour {
 				}
 				// Each section sits one gap further ahead. With gap 15, the third section (counter
 				// 2) lands 45 units ahead.
-				myholder = (Transform)Instantiate(holders[item], new Vector3(0,transform.position.y,transform.position.z+gap*(RStatus.obstacleno+1)), Quaternion.Euler(0, 0, 0));
+				myholder = Instantiate(holders[item], new Vector3(0,transform.position.y,transform.position.z+gap*(RStatus.obstacleno+1)), Quaternion.Euler(0, 0, 0));
 				myholder.gameObject.active = true;
 				RStatus.obstacleno = RStatus.obstacleno+1;
 				if (RStatus.speed <= 35){
@@ -73,7 +73,7 @@ public class Rmakeobstacles : MonoBehaviour {
 								item = 0;
 					}
 				}
-				myholder = (Transform)Instantiate(groundholders[item], new Vector3(0,transform.position.y,transform.position.z+RStatus.groundgap*(RStatus.obstacleno+1)), Quaternion.Euler(0, 0, 0));
+				myholder = Instantiate(groundholders[item], new Vector3(0,transform.position.y,transform.position.z+RStatus.groundgap*(RStatus.obstacleno+1)), Quaternion.Euler(0, 0, 0));
 				myholder.gameObject.active = true;
 				RStatus.obstacleno = RStatus.obstacleno+1;
 				// Speed gains shrink in bands, from +0.2 up to 16 down to +0.01 up to 45. Above 45
@@ -101,13 +101,13 @@ public class Rmakeobstacles : MonoBehaviour {
 				}					
 			}else if (RStatus.obstacleno < 3 && RStatus.playing && RStatus.divemakeob){
 				item = getrandom(0,3);
-				myholder = (Transform)Instantiate(diveholders[item], new Vector3(0,transform.position.y-divegap*4*(RStatus.obstacleno+1),502), Quaternion.Euler(90, 0, 0));
+				myholder = Instantiate(diveholders[item], new Vector3(0,transform.position.y-divegap*4*(RStatus.obstacleno+1),502), Quaternion.Euler(90, 0, 0));
 				myholder.gameObject.active = true;
 				RStatus.obstacleno = RStatus.obstacleno+1;					
 			}else if (RStatus.obstacleno < obstacletotal && RStatus.playing && RStatus.watermakeob) {
 				item = getrandom(0,4);				
 				// The extra watergap places the first water section 20 ahead, not 10.
-				myholder = (Transform)Instantiate(waterholders[item], new Vector3(0,-547.9f,transform.position.z+watergap*(RStatus.obstacleno+1)+watergap), Quaternion.Euler(0, 0, 0));
+				myholder = Instantiate(waterholders[item], new Vector3(0,-547.9f,transform.position.z+watergap*(RStatus.obstacleno+1)+watergap), Quaternion.Euler(0, 0, 0));
 				myholder.gameObject.active = true;	
 					RStatus.obstacleno = RStatus.obstacleno+1;	
 					updateswimspeed();					

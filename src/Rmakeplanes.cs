@@ -29,7 +29,7 @@ if (item < 22){
         	}  
 
     extra = transform.position.z %145;
-var myholde = (Transform)Instantiate(plane, new Vector3(0,-547,transform.position.z+200), Quaternion.Euler(0, 0, 0));
+var myholde = Instantiate(plane, new Vector3(0,-547,transform.position.z+200), Quaternion.Euler(0, 0, 0));
 myholde.gameObject.active = true;
 
 }

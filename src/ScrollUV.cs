@@ -14,7 +14,7 @@ public class ScrollUV : MonoBehaviour {
 		// 10 seconds.
 		float offset_X = Time.time * scrollSpeed_X;
 		float offset_Y = Time.time * scrollSpeed_Y;
-		((Renderer)((Component)transform).GetComponent(typeof(Renderer))).material.mainTextureOffset = new Vector2(offset_X, offset_Y);
+		((Renderer)transform.GetComponent(typeof(Renderer))).material.mainTextureOffset = new Vector2(offset_X, offset_Y);
 	}
 	
 	public virtual void  Main (){}

@@ -16,11 +16,11 @@ public class achilles : MonoBehaviour
 	/// </summary>
 	public virtual IEnumerator Start()
 	{
-		yield return (object)new WaitForSeconds(1f);
+		yield return new WaitForSeconds(1f);
 		screen.gameObject.active = true;
-		yield return (object)new WaitForSeconds(2f);
+		yield return new WaitForSeconds(2f);
 		screen.gameObject.active = false;
-		yield return (object)new WaitForSeconds(0.3f);
+		yield return new WaitForSeconds(0.3f);
 		Application.LoadLevel("s1");
 	}
 

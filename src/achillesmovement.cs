@@ -7,7 +7,7 @@ public class achillesmovement : MonoBehaviour {
 	public virtual void OnTriggerEnter (Collider o){
 		Debug.Log(o);
 		// Colliders whose name starts with "wall" are logged twice, others once.
-		if (((Object)o).name.StartsWith("wall"))
+		if (o.name.StartsWith("wall"))
 			Debug.Log(o);
 	}
 	

@@ -23,9 +23,9 @@ public class animalrun : MonoBehaviour
 
 	public virtual IEnumerator Start()
 	{
-		childanimation = (Animation)((Component)child).GetComponent(typeof(Animation));
+		childanimation = (Animation)child.GetComponent(typeof(Animation));
 		speed = 5;
-		yield return (object)new WaitForSeconds(1f);
+		yield return new WaitForSeconds(1f);
 		// A touch during the first second leaves running false, so the animal never starts
 		// chasing.
 		if (!touched)
@@ -39,14 +39,14 @@ public class animalrun : MonoBehaviour
 	{
 		if (RStatus.playing && running)
 		{
-			((Component)this).transform.LookAt(target);
-			((Component)this).transform.Translate(Vector3.forward * Time.deltaTime * (float)speed);
+			transform.LookAt(target);
+			transform.Translate(Vector3.forward * Time.deltaTime * speed);
 		}
 	}
 
 	public virtual void OnTriggerEnter(Collider o)
 	{
-		if (((UnityEngine.Object)o).name == "Bip01 Pelvis")
+		if (o.name == "Bip01 Pelvis")
 		{
 			touched = true;
 			running = false;

@@ -36,7 +36,7 @@ public bool dead;
 
 			// The effect is created at the origin and only positioned after reparenting, so the
 			// offsets below are relative to this object's parent.
-			spatter1 = (Transform) Instantiate(spatter,new Vector3(0,0,0),Quaternion.identity);
+			spatter1 = Instantiate(spatter,new Vector3(0,0,0),Quaternion.identity);
 			spatter1.gameObject.active=true;
 			spatter1.parent = transform.parent;
 		// The "mermaid" object gets a lower spawn height, 0.2 instead of 0.8.

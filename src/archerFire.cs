@@ -64,7 +64,7 @@ void OnTriggerExit(Collider o){
 
  public void fireweapon(int rand){
 
-    myweapon = (Transform)Instantiate(weapon, righthand.position, Quaternion.Euler(0, 0, 0));
+    myweapon = Instantiate(weapon, righthand.position, Quaternion.Euler(0, 0, 0));
     myweapon.gameObject.active = true;
     myweapon.LookAt(target);
     // Restarting here loops the attack: a 2 s delay plus 1 s of animation gives one shot about

@@ -40,7 +40,7 @@ public void again(int rand){
  
  public void fire() //spawner
  {
-    myweapon = (Transform)Instantiate(weapon, holepos.position, Quaternion.Euler(0, -90, 0));
+    myweapon = Instantiate(weapon, holepos.position, Quaternion.Euler(0, -90, 0));
    myweapon.gameObject.active = true;
    if(bingo) StartCoroutine(switchcams());
  }//spam

@@ -37,7 +37,7 @@ public void getandcreateattacker(){
    if(item < a.Length) attacker = a[item];
    // Picks pos[1] or pos[2]; pos[0] is never chosen.
    mypos = pos[getrandom(1, 3)];
-   enemy = (Transform)Instantiate(attacker, new Vector3(0, 0, 0), Quaternion.Euler(0, 180, 0));
+   enemy = Instantiate(attacker, new Vector3(0, 0, 0), Quaternion.Euler(0, 180, 0));
    enemy.gameObject.active = true;
    enemy.parent = mypos;
    enemy.localPosition = new Vector3(0, 0, 1);

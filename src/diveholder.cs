@@ -60,7 +60,7 @@ t1 = a[item];
 public void create()
 {
 mypos = pos[ getrandom(0,3) ];
-enemy = Instantiate( t0 ,new Vector3(0,0,0),Quaternion.Euler(0,0,0)) as Transform;
+enemy = Instantiate( t0 ,new Vector3(0,0,0),Quaternion.Euler(0,0,0));
 enemy.gameObject.SetActive(true);
 enemy.parent = mypos;
 enemy.localPosition = new Vector3(0,0,0);
@@ -70,7 +70,7 @@ public void createdouble()
 {
 item = getrandom(0,3);
 mypos = pos[item];
-enemy = Instantiate( t0 ,new Vector3(0,0,0),Quaternion.Euler(0,0,0)) as Transform;
+enemy = Instantiate( t0 ,new Vector3(0,0,0),Quaternion.Euler(0,0,0));
 enemy.gameObject.SetActive(true);
 enemy.parent = mypos;
 enemy.localPosition = new Vector3(0,0,0);
@@ -80,7 +80,7 @@ if(item>=2)item = 0;
 else item ++;
 
 mypos = pos[item];
-enemy = Instantiate( t1 ,new Vector3(0,0,0),Quaternion.Euler(0,0,0)) as Transform;
+enemy = Instantiate( t1 ,new Vector3(0,0,0),Quaternion.Euler(0,0,0));
 enemy.gameObject.SetActive(true);
 enemy.parent = mypos;
 enemy.localPosition = new Vector3(0,0,0);

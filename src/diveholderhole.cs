@@ -57,7 +57,7 @@ getNE();
 // Only pos[0] or pos[1] is used; the second spawn goes to the other one.
 posno = getrandom(0,2);
 mypos = pos[ posno ];
-enemy = Instantiate( t0 ,new Vector3(0,0,0),Quaternion.Euler(0,0,0)) as Transform;
+enemy = Instantiate( t0 ,new Vector3(0,0,0),Quaternion.Euler(0,0,0));
 enemy.gameObject.SetActive(true);
 enemy.parent = mypos;
 enemy.localPosition = new Vector3(0,0,0);
@@ -72,7 +72,7 @@ if(posno==0)posno=1;
 else if (posno==1)posno=0;
 
 mypos = pos[ posno ];
-enemy = Instantiate( t0 ,new Vector3(0,0,0),Quaternion.Euler(0,0,0)) as Transform;
+enemy = Instantiate( t0 ,new Vector3(0,0,0),Quaternion.Euler(0,0,0));
 enemy.gameObject.SetActive(true);
 enemy.parent = mypos;
 enemy.localPosition = new Vector3(0,0,0);
@@ -85,7 +85,7 @@ public void createdouble()
 {
 item = getrandom(0,3);
 mypos = pos[item];
-enemy = Instantiate( t0 ,new Vector3(0,0,0),Quaternion.Euler(0,0,0)) as Transform;
+enemy = Instantiate( t0 ,new Vector3(0,0,0),Quaternion.Euler(0,0,0));
 enemy.gameObject.SetActive(true);
 enemy.parent = mypos;
 enemy.localPosition = new Vector3(0,0,0);
@@ -94,7 +94,7 @@ if(item>=2)item = 0;
 else item ++;
 
 mypos = pos[item];
-enemy = Instantiate( t1 ,new Vector3(0,0,0),Quaternion.Euler(0,0,0)) as Transform;
+enemy = Instantiate( t1 ,new Vector3(0,0,0),Quaternion.Euler(0,0,0));
 enemy.gameObject.SetActive(true);
 enemy.parent = mypos;
 enemy.localPosition = new Vector3(0,0,0);

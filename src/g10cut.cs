@@ -108,11 +108,11 @@ public class g10cut : MonoBehaviour
     {
         yield return new WaitForSeconds(timebomb);
         Debug.Log("hellfire");
-        hellfire = (GameObject)Instantiate(samplehf, walkingdudeanim.transform.position, Quaternion.identity);
+        hellfire = Instantiate(samplehf, walkingdudeanim.transform.position, Quaternion.identity);
         hellfire.active = true;
-        crack = (GameObject)Instantiate(cracksample, walkingdudeanim.transform.position, Quaternion.identity);
+        crack = Instantiate(cracksample, walkingdudeanim.transform.position, Quaternion.identity);
         crack.active = true;
-        aim = (GameObject)Instantiate(aimsample, achilles.transform.position, Quaternion.identity);
+        aim = Instantiate(aimsample, achilles.transform.position, Quaternion.identity);
         aim.active = true;
 
 

@@ -21,7 +21,7 @@ public class g1makemoreobstacles : MonoBehaviour {
 			
 			// Each obstacle copy spawns two gaps (60 units) ahead of this trigger, at x and y
 			// zero.
-			h = (Transform) Object.Instantiate( h1, new Vector3(0,0,transform.position.z+(gap*2.0f)), Quaternion.Euler(0,0,0) );
+			h = Object.Instantiate( h1, new Vector3(0,0,transform.position.z+(gap*2.0f)), Quaternion.Euler(0,0,0) );
 			h.gameObject.SetActive(true);
 			
 		}

@@ -140,27 +140,27 @@ public class g1updaterscript : MonoBehaviour {
 
 				switch (item) {
 				case 0:
-					Transform builtCar0 = (Transform)Instantiate (o1, new Vector3 (xpos, 0, transform.position.z + gap), Quaternion.Euler (0, 180, 0));
+					Transform builtCar0 = Instantiate (o1, new Vector3 (xpos, 0, transform.position.z + gap), Quaternion.Euler (0, 180, 0));
 					builtCar0.gameObject.active = true;
 					break;
 				case 1:
-					Transform builtCar1 = (Transform)Instantiate (o2, new Vector3 (xpos, 0, transform.position.z + gap), Quaternion.identity);
+					Transform builtCar1 = Instantiate (o2, new Vector3 (xpos, 0, transform.position.z + gap), Quaternion.identity);
 					builtCar1.gameObject.active = true;
 					break;
 				case 2:
-					Transform builtCar2 = (Transform)Instantiate (o3, new Vector3 (xpos, 0, transform.position.z + gap), Quaternion.identity);
+					Transform builtCar2 = Instantiate (o3, new Vector3 (xpos, 0, transform.position.z + gap), Quaternion.identity);
 					builtCar2.gameObject.active = true;
 					break;
 				case 3:
-					Transform builtCar3 = (Transform)Instantiate (o4, new Vector3 (xpos, 0, transform.position.z + gap), Quaternion.Euler (0, 180, 0));
+					Transform builtCar3 = Instantiate (o4, new Vector3 (xpos, 0, transform.position.z + gap), Quaternion.Euler (0, 180, 0));
 					builtCar3.gameObject.active = true;
 					break;
 				case 4:
-					Transform builtCar4 = (Transform)Instantiate (o5, new Vector3 (xpos, 0, transform.position.z + gap), Quaternion.identity);
+					Transform builtCar4 = Instantiate (o5, new Vector3 (xpos, 0, transform.position.z + gap), Quaternion.identity);
 					builtCar4.gameObject.active = true;
 					break;
 				case 5:
-					Transform builtCar5 = (Transform)Instantiate (o6, new Vector3 (xpos, 0, transform.position.z + gap), Quaternion.identity);
+					Transform builtCar5 = Instantiate (o6, new Vector3 (xpos, 0, transform.position.z + gap), Quaternion.identity);
 					builtCar5.gameObject.active = true;
 					break;
 				}
@@ -199,22 +199,22 @@ public class g1updaterscript : MonoBehaviour {
 
 					switch (item) {
 					case 0:
-						Transform movingCar1 = (Transform)Instantiate(o1,new Vector3(0,0,transform.position.z+cargap*carmul),Quaternion.Euler(0,180,0)); 
+						Transform movingCar1 = Instantiate(o1,new Vector3(0,0,transform.position.z+cargap*carmul),Quaternion.Euler(0,180,0)); 
 						movingCar1.gameObject.active=true;
 						break;
 					case 1:
-						Transform movingCar2 = (Transform)Instantiate(o2,new Vector3(0,0,transform.position.z+cargap*carmul),Quaternion.Euler(0,180,0)); 
+						Transform movingCar2 = Instantiate(o2,new Vector3(0,0,transform.position.z+cargap*carmul),Quaternion.Euler(0,180,0)); 
 						movingCar2.gameObject.active=true;
 						break;
 					case 2:
-						Transform movingCar3 = (Transform)Instantiate(o3,new Vector3(0,0,transform.position.z+cargap*carmul),Quaternion.Euler(0,180,0)); 
+						Transform movingCar3 = Instantiate(o3,new Vector3(0,0,transform.position.z+cargap*carmul),Quaternion.Euler(0,180,0)); 
 						movingCar3.gameObject.active=true;
 						break;
 					case 3:
 						// Before z 251, item 3 falls through to case 4 and spawns o5 unrotated
 						// instead of o4.
 						if(intpos>250){
-							Transform movingCar4 = (Transform)Instantiate(o4,new Vector3(0,0,transform.position.z+cargap*carmul),Quaternion.Euler(0,180,0)); 
+							Transform movingCar4 = Instantiate(o4,new Vector3(0,0,transform.position.z+cargap*carmul),Quaternion.Euler(0,180,0)); 
 							movingCar4.gameObject.active=true;
 							break;
 						}else{
@@ -223,19 +223,19 @@ public class g1updaterscript : MonoBehaviour {
 						}
 						goto case 4;
 					case 4:
-						Transform movingCar5 = (Transform)Instantiate(o5,new Vector3(0,0,transform.position.z+cargap*carmul),Quaternion.identity); 
+						Transform movingCar5 = Instantiate(o5,new Vector3(0,0,transform.position.z+cargap*carmul),Quaternion.identity); 
 						movingCar5.gameObject.active=true;
 						break;
 					case 5:
-						Transform movingCar6 = (Transform)Instantiate(o6,new Vector3(0,0,transform.position.z+cargap*carmul),Quaternion.Euler(0,180,0)); 
+						Transform movingCar6 = Instantiate(o6,new Vector3(0,0,transform.position.z+cargap*carmul),Quaternion.Euler(0,180,0)); 
 						movingCar6.gameObject.active=true;
 						break;
 					case 6:
-						Transform movingCar7 = (Transform)Instantiate(o7,new Vector3(0,0,transform.position.z+cargap*carmul),Quaternion.Euler(0,180,0)); 
+						Transform movingCar7 = Instantiate(o7,new Vector3(0,0,transform.position.z+cargap*carmul),Quaternion.Euler(0,180,0)); 
 						movingCar7.gameObject.active=true;
 						break;
 					case 7:
-						Transform movingCar8 = (Transform)Instantiate(o8,new Vector3(0,0,transform.position.z+cargap*carmul),Quaternion.Euler(0,180,0)); 
+						Transform movingCar8 = Instantiate(o8,new Vector3(0,0,transform.position.z+cargap*carmul),Quaternion.Euler(0,180,0)); 
 						movingCar8.gameObject.active=true;
 						break;
 					}
@@ -256,7 +256,7 @@ public class g1updaterscript : MonoBehaviour {
 
 					// About half of vehicle spawns also get a coin one cargap ahead.
 					if(Random.Range(0,100)<50){
-						Transform dcoin1 = (Transform)Instantiate(coin,new Vector3(coinpos,0,transform.position.z+cargap*1),Quaternion.identity); 
+						Transform dcoin1 = Instantiate(coin,new Vector3(coinpos,0,transform.position.z+cargap*1),Quaternion.identity); 
 						dcoin1.gameObject.active = true;
 					}
 

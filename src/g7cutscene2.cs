@@ -96,7 +96,7 @@ public class g7cutscene2 : MonoBehaviour
 			transform.parent = princesschest.transform;
 			cam.active = true;
 			caminner.transform.localPosition = new Vector3(0.2f, 0.1f, -0.3f);
-			myblood = (Transform)Instantiate(blood, bloodpos.position, Quaternion.Euler(0f, 0f, 90f));
+			myblood = Instantiate(blood, bloodpos.position, Quaternion.Euler(0f, 0f, 90f));
 			myblood.gameObject.active = true;
 			myblood.parent = princesschest.transform;
 			yield return new WaitForSeconds(0.75f);

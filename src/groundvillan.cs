@@ -49,7 +49,7 @@ public class groundvillan : MonoBehaviour
 	public virtual IEnumerator spirit ()
 	{
 		// The soul lasts 4 scaled seconds, then is destroyed.
-		mylife = (Transform)Instantiate (soul, transform.position, Quaternion.Euler (0, 0, 0));
+		mylife = Instantiate (soul, transform.position, Quaternion.Euler (0, 0, 0));
 		mylife.gameObject.active = true;
 		yield return new WaitForSeconds (4);
 		Destroy (mylife.gameObject);

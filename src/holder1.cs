@@ -107,7 +107,7 @@ public class holder1 : MonoBehaviour
 		// The int Range max is exclusive, so the main piece uses slots 0–2 and attackers use slots
 		// 3–4.
 		mypos = this.pos [getrandom (0, holderpositions)];
-		enemy = (Transform)Instantiate (t0, new Vector3 (0, 0, 0), Quaternion.Euler (0, 180, 0));
+		enemy = Instantiate (t0, new Vector3 (0, 0, 0), Quaternion.Euler (0, 180, 0));
 		enemy.gameObject.active = true;
 		// Parenting keeps the world position, so localPosition is zeroed to snap the piece onto
 		// the slot.
@@ -126,7 +126,7 @@ public class holder1 : MonoBehaviour
 		item=getrandom(0,1);
 		attacker = this.a [item];
 		mypos = this.pos [getrandom(3,5)];
-		enemy = (Transform)Instantiate (attacker, new Vector3 (0, 0, 0), Quaternion.Euler (0, 180, 0));
+		enemy = Instantiate (attacker, new Vector3 (0, 0, 0), Quaternion.Euler (0, 180, 0));
 		enemy.gameObject.active = true;
 		enemy.parent = mypos;
 		// Sits one unit along the slot's local z.

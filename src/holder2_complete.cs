@@ -49,7 +49,7 @@ using UnityEngine;
 			// With holderpositions at 1, getrandom(0,1) only yields 0, so enemies always go to
 			// pos[0].
 			mypos = pos[getrandom(0,holderpositions)];
-			enemy  = (Transform)Instantiate(t0, new Vector3(0,0,0), Quaternion.Euler(0,0,0));
+			enemy  = Instantiate(t0, new Vector3(0,0,0), Quaternion.Euler(0,0,0));
 			enemy.gameObject.active =true;
 
 			// Parent first, then zero the local position, so the enemy sits exactly on the chosen
@@ -74,7 +74,7 @@ using UnityEngine;
 			mypos = pos[getrandom(1,3)];
 			// Rotated 180 degrees to face back along the lane, and offset one unit forward in slot
 			// space.
-			enemy  = (Transform)Instantiate(attacker, new Vector3(0,0,0), Quaternion.Euler(0,180,0));
+			enemy  = Instantiate(attacker, new Vector3(0,0,0), Quaternion.Euler(0,180,0));
 			enemy.gameObject.active =true;
 			enemy.parent = mypos;
 			enemy.localPosition = new Vector3(0,0,1);

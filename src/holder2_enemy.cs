@@ -106,7 +106,7 @@ public class holder2_enemy : MonoBehaviour
 	{
 		// The int Range max is exclusive, so only pos[0..2] are used here.
 		mypos = this.pos [getrandom (0, holderpositions)];
-		enemy = (Transform)Instantiate (t0, new Vector3 (0, 0, 0), Quaternion.Euler (0, 180, 0));
+		enemy = Instantiate (t0, new Vector3 (0, 0, 0), Quaternion.Euler (0, 180, 0));
 		enemy.gameObject.active = true;
 		// Parenting keeps the world position, so localPosition is zeroed afterwards.
 		enemy.parent = mypos;

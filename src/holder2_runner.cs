@@ -101,7 +101,7 @@ public class holder2_runner : MonoBehaviour
 	{
 		// The exclusive max keeps the main piece in slots 0–2, leaving 3–4 for attackers.
 		mypos = this.pos [getrandom (0, holderpositions)];
-		enemy = (Transform)Instantiate (t0, new Vector3 (0, 0, 0), Quaternion.Euler (0, 180, 0));
+		enemy = Instantiate (t0, new Vector3 (0, 0, 0), Quaternion.Euler (0, 180, 0));
 		enemy.gameObject.active = true;
 		// Parenting keeps the world position, so localPosition is reset to sit on the slot.
 		enemy.parent = mypos;
@@ -119,7 +119,7 @@ public class holder2_runner : MonoBehaviour
 		item=getrandom(0,1);
 		attacker = this.a [item];
 		mypos = this.pos [getrandom(3,5)];
-		enemy = (Transform)Instantiate (attacker, new Vector3 (0, 0, 0), Quaternion.Euler (0, 180, 0));
+		enemy = Instantiate (attacker, new Vector3 (0, 0, 0), Quaternion.Euler (0, 180, 0));
 		enemy.gameObject.active = true;
 		enemy.parent = mypos;
 		// Sits one unit forward on the slot's local z.

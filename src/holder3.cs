@@ -103,7 +103,7 @@ public class holder3 : MonoBehaviour
 		// The int Range max is exclusive, so slots 0–2 are used. Attackers take 3–4.
 		mypos = this.pos [getrandom (0, holderpositions)];
 		Debug.Log(item);
-		enemy = (Transform)Instantiate (t0, new Vector3 (0, 0, 0), Quaternion.Euler (0, 180, 0));
+		enemy = Instantiate (t0, new Vector3 (0, 0, 0), Quaternion.Euler (0, 180, 0));
 		enemy.gameObject.active = true;
 		// Parenting keeps the world position, so localPosition is reset onto the slot.
 		enemy.parent = mypos;
@@ -121,7 +121,7 @@ public class holder3 : MonoBehaviour
 		item=getrandom(0,1);
 		attacker = this.a [item];
 		mypos = this.pos [getrandom(3,5)];
-		enemy = (Transform)Instantiate (attacker, new Vector3 (0, 0, 0), Quaternion.Euler (0, 180, 0));
+		enemy = Instantiate (attacker, new Vector3 (0, 0, 0), Quaternion.Euler (0, 180, 0));
 		enemy.gameObject.active = true;
 		enemy.parent = mypos;
 		enemy.localPosition = new Vector3 (0,0,1);

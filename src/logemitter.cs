@@ -23,7 +23,7 @@ public class logemitter : MonoBehaviour
 	public virtual IEnumerator createlogwithgap ()
 	{
 		yield return new WaitForSeconds (4);
-		mylog = (Transform)Instantiate (log, transform.position, Quaternion.identity);
+		mylog = Instantiate (log, transform.position, Quaternion.identity);
 		mylog.gameObject.active = true;
 		// As children, logs move and are destroyed with the emitter. The zeroed local rotation
 		// aligns their forward with the emitter.

@@ -91,8 +91,8 @@ public class ramFire : MonoBehaviour
     public virtual void  fireweapon ( int  rand  )
     {
         // Spawns at the right hand and faces the target's current position.
-        myweapon = (Transform) GameObject.Instantiate(weapon, righthand.position, Quaternion.Euler(0,0,0));
-        ((Component) (myweapon) ).gameObject.active = true;
+        myweapon = GameObject.Instantiate(weapon, righthand.position, Quaternion.Euler(0,0,0));
+        myweapon.gameObject.active = true;
         myweapon.LookAt(target);
         if(StatesCS.alive)
             StartCoroutine_Auto(startfiringwithagap(rand));

@@ -12,17 +12,17 @@ public class resetdude : UnityEngine.MonoBehaviour
 	{
 		// Ground level is fixed at zero; any frame ending below it is undone.
 		wh = 0;
-		previous = ((UnityEngine.Component)this).transform.position;
+		previous = transform.position;
 	}
 	
 	public virtual void Update()
 	{
 		// Restores the last position at or above zero, so the object never stays below ground.
-		if (!(((UnityEngine.Component)this).transform.position.y >= wh))
+		if (!(transform.position.y >= wh))
 		{
-			((UnityEngine.Component)this).transform.position = previous;
+			transform.position = previous;
 		}
-		previous = ((UnityEngine.Component)this).transform.position;
+		previous = transform.position;
 	}
 	
 	public virtual void Main()

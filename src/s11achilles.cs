@@ -32,7 +32,7 @@ public class s11achilles : MonoBehaviour
         canimation["dead B"].speed = 0.6f;
         canimation.CrossFade("dead B", 1f);
         yield return new WaitForSeconds(0.8f);
-        ((Component) (screen) ).gameObject.active = true;
+        screen.gameObject.active = true;
         screenanimation.Play("s1screendim");
         yield return new WaitForSeconds(1);
         // The troll is removed only after the screen has started dimming.
@@ -42,7 +42,7 @@ public class s11achilles : MonoBehaviour
         yield return new WaitForSeconds(3.5f);
         screenanimation.Play("blink");
         yield return new WaitForSeconds(0.2f);
-        ((Component) (transform.parent) ).gameObject.active = false;
+        transform.parent.gameObject.active = false;
         princessscene.active = true;
     }
 

@@ -10,7 +10,7 @@ public class s11troll : UnityEngine.MonoBehaviour
 	public virtual void Start()
 	{
 		// Throws if no Animation component is attached to this object.
-		canimation = (UnityEngine.Animation)((UnityEngine.Component)this).GetComponent(typeof(UnityEngine.Animation));
+		canimation = (UnityEngine.Animation)GetComponent(typeof(UnityEngine.Animation));
 		canimation.Play("getpower");
 		// Queued clip starts only after the getpower clip finishes.
 		canimation.PlayQueued("onceAttack_01");

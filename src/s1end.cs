@@ -12,7 +12,7 @@ public class s1end : UnityEngine.MonoBehaviour
 	public virtual void OnTriggerEnter(UnityEngine.Collider other)
 	{
 		// Matches the hero by object name; renaming it silently stops this trigger.
-		if (((UnityEngine.Object)((UnityEngine.Component)other).gameObject).name == "SpartanKing")
+		if (other.gameObject.name == "SpartanKing")
 		{
 		}
 	}

@@ -10,7 +10,7 @@ public class s1soldiersignal : UnityEngine.MonoBehaviour
 	public virtual void Start()
 	{
 		// Requires an Animation component with a clip named signal1.
-		canimation = (UnityEngine.Animation)((UnityEngine.Component)this).GetComponent(typeof(UnityEngine.Animation));
+		canimation = (UnityEngine.Animation)GetComponent(typeof(UnityEngine.Animation));
 		canimation.Play("signal1");
 	}
 	

@@ -18,7 +18,7 @@ public class skythe : MonoBehaviour
         yield return new WaitForSeconds(timebomb);
         this.hellfire.active=true;
         yield return new WaitForSeconds(0.5f);
-        GameObject.Destroy(((Component) (this) ).gameObject);
+        GameObject.Destroy(gameObject);
     }
 
     public virtual void Update ()

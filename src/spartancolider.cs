@@ -54,8 +54,8 @@ public class spartancolider : MonoBehaviour
                 caudio.PlayOneShot(dagger);
                 caudio.PlayOneShot(mancry);
                 g1ponmenu.playing = false;
-                ((Component) (gameovergui) ).gameObject.active=true;
-                ((Component) (gamegui) ).gameObject.active=false;
+                gameovergui.gameObject.active=true;
+                gamegui.gameObject.active=false;
                 // Score and coins are copied to the game-over screen at the moment of death.
                 thisscore.text ="Score: "+g1updaterscript.score;
                 thiscoin.text ="Coins: "+g1updaterscript.coincount;
@@ -65,8 +65,8 @@ public class spartancolider : MonoBehaviour
                 canimation.CrossFadeQueued("idlebattle",0.2f);
                 // Blood appears 0.3 s after the hit, at height 1 under this enemy.
                 yield return new WaitForSeconds(0.3f);
-                Transform spawnblood = (Transform) Instantiate(blood, new Vector3(transform.position.x,1,transform.position.z),Quaternion.Euler(0,270,0));
-                ((Component) (spawnblood) ).gameObject.active = true;
+                Transform spawnblood = Instantiate(blood, new Vector3(transform.position.x,1,transform.position.z),Quaternion.Euler(0,270,0));
+                spawnblood.gameObject.active = true;
             }else if(heroanimation.IsPlaying("attack 4")) {
                 killed = true;
                 caudio.volume = 1;

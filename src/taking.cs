@@ -14,7 +14,7 @@ public class taking : MonoBehaviour
         yield return new WaitForSeconds(5f);
         screen.Play("blink");
         yield return new WaitForSeconds(0.1f);
-        ((Component) (this) ).gameObject.active =false;
+        gameObject.active =false;
         invasion.active =true;
     }
 

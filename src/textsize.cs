@@ -7,7 +7,7 @@ public class textsize : UnityEngine.MonoBehaviour
 
 	public virtual void Start()
 	{
-		((UnityEngine.GUIText)((UnityEngine.Component)this).gameObject.GetComponent(typeof(UnityEngine.GUIText))).fontSize = UnityEngine.Screen.height / 15;
+		((UnityEngine.GUIText)gameObject.GetComponent(typeof(UnityEngine.GUIText))).fontSize = UnityEngine.Screen.height / 15;
 	}
 	
 	public virtual void Update()

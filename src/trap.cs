@@ -10,10 +10,10 @@ public class trap : UnityEngine.MonoBehaviour
 	public virtual void OnTriggerEnter(UnityEngine.Collider other)
 	{
 		// Fires only for the hero rig's pelvis bone, not other colliders.
-		if (((UnityEngine.Object)((UnityEngine.Component)other).gameObject).name == "Bip01 Pelvis")
+		if (other.gameObject.name == "Bip01 Pelvis")
 		{
 			// Looked up on each hit; throws if no Animation component is attached.
-			canimation = (UnityEngine.Animation)((UnityEngine.Component)this).GetComponent(typeof(UnityEngine.Animation));
+			canimation = (UnityEngine.Animation)GetComponent(typeof(UnityEngine.Animation));
 			canimation.Play("Up Down");
 		}
 	}

@@ -10,13 +10,13 @@ public class trap2fire : MonoBehaviour
     public virtual IEnumerator Start ()
     {
         yield return new WaitForSeconds(2);
-        ((Component) (this) ).gameObject.active =false;
+        gameObject.active =false;
     }
 
     public virtual IEnumerator Active ()
     {
         yield return new WaitForSeconds(2);
-        ((Component) (this) ).gameObject.active =false;
+        gameObject.active =false;
     }
 
     public virtual void  Main ()

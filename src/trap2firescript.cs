@@ -30,24 +30,24 @@ public class trap2firescript : MonoBehaviour
     /// </summary>
     public virtual IEnumerator dostuffs ()
     {
-        ((Component) (s1) ).gameObject.active =true;
+        s1.gameObject.active =true;
         Debug.Log("Fire1");
         caudio.PlayOneShot(swoosh);
         // Each fire gets its own timer, so switching off never waits for the next fire to light.
         StartCoroutine_Auto(gapandoff(s1));
         yield return new WaitForSeconds(trap2spikespeed);
         //fire2
-        ((Component) (s2) ).gameObject.active =true;
+        s2.gameObject.active =true;
         StartCoroutine_Auto(gapandoff(s2));
         caudio.PlayOneShot(swoosh);
         yield return new WaitForSeconds(trap2spikespeed);
         //fire3
-        ((Component) (s3) ).gameObject.active =true;
+        s3.gameObject.active =true;
         StartCoroutine_Auto(gapandoff(s3));
         caudio.PlayOneShot(swoosh);
         yield return new WaitForSeconds(trap2spikespeed);
         //fire4
-        ((Component) (s4) ).gameObject.active =true;
+        s4.gameObject.active =true;
         StartCoroutine_Auto(gapandoff(s4));
         caudio.PlayOneShot(swoosh);
         Debug.Log(trap2spikespeed);
@@ -58,7 +58,7 @@ public class trap2firescript : MonoBehaviour
         // With gap 1.5, the first wave's last fire goes out at 4.5 s, before the second wave
         // starts at 6 s.
         yield return new WaitForSeconds(gap);
-        ((Component) (f) ).gameObject.active =false;
+        f.gameObject.active =false;
     }
 
     public virtual void  Main ()

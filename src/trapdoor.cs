@@ -34,11 +34,11 @@ public class trapdoor : MonoBehaviour
 
 		counter = 0;
 		countermax = 800;
-		doorcollider = ( ( BoxCollider ) (GetComponent(typeof(BoxCollider))) );
-		doorobjectanim = ( ( Animation ) (doorobject.GetComponent(typeof(Animation))) );
-		buttonobjectanim = ( ( Animation ) (buttonobject.GetComponent(typeof(Animation))) );
-		heroanim = ( ( Animation ) (hero.GetComponent(typeof(Animation))) );
-		baranim = ( ( Animation ) (bar.GetComponent(typeof(Animation))) );
+		doorcollider = (BoxCollider)GetComponent(typeof(BoxCollider));
+		doorobjectanim = (Animation)doorobject.GetComponent(typeof(Animation));
+		buttonobjectanim = (Animation)buttonobject.GetComponent(typeof(Animation));
+		heroanim = (Animation)hero.GetComponent(typeof(Animation));
+		baranim = (Animation)bar.GetComponent(typeof(Animation));
 
 
 		delay = 10;
@@ -85,15 +85,15 @@ public class trapdoor : MonoBehaviour
 		buttonobjectanim.Play("ButtonOn");
 
 
-		((Component)joystick).gameObject.active =  false ;
+		joystick.gameObject.active =  false ;
 		doorobjectanim.Play("doorslideup");
 
 		cam3.active = true;
 		cam.active = false;
-		yield return new WaitForSeconds((float)2);
+		yield return new WaitForSeconds(2);
 		StatesCS.action = false;
 
-		((Component)joystick).gameObject.active =  true ;
+		joystick.gameObject.active =  true ;
 		cam3.active = false;
 		cam.active = true;
 
@@ -109,7 +109,7 @@ public class trapdoor : MonoBehaviour
 		else if (delay == 40) 
 			baranim.Play("door40s");
 
-		yield return new WaitForSeconds((float)delay);
+		yield return new WaitForSeconds(delay);
 		// If on was already cleared during the wait, Off is skipped so the door is not closed
 		// twice.
 		if (on) {
