@@ -13,9 +13,8 @@ rotationVector = new Vector3(rotationSpeedX,rotationSpeedY,rotationSpeedZ);
 }
 
 void Update () {
-bool test = true;
 // Local and world branches are exclusive, so exactly one rotation applies per frame.
-if(local == test)
+if(local)
 transform.Rotate(new Vector3(rotationSpeedX,rotationSpeedY,rotationSpeedZ) * Time.deltaTime);
 if(!local)
 transform.Rotate(new Vector3(rotationSpeedX, rotationSpeedY, rotationSpeedZ) * Time.deltaTime, Space.World);

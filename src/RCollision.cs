@@ -69,7 +69,6 @@ public class RCollision : MonoBehaviour
 		                                                                                                    o.transform.position.z + 6), 0.1f));else
 			StartCoroutine (MoveObject (o.transform, o.transform.position, new Vector3 (o.transform.position.x - 2, o.transform.position.y,
 			                                                                            o.transform.position.z + 6), 0.1f));
-		;
 	}
 	public void Start()
 		{
@@ -220,7 +219,6 @@ public class RCollision : MonoBehaviour
 				caudio.PlayOneShot(sarrowshield);
 				thiskill=PlayerPrefs.GetInt("kills",0);
 				PlayerPrefs.SetInt("kills",thiskill+1);
-				;
 				
 
 		}
@@ -381,7 +379,7 @@ public class RCollision : MonoBehaviour
 		else if (o.name == "newterrain")  {
 			// Places the next terrain piece at a fixed x and y, 50 units beyond the trigger along
 			// z.
-			GameObject newterrain = 	Instantiate(terrain, new Vector3 (-500, -550f, o.transform.position.z+50), Quaternion.identity);
+			Instantiate(terrain, new Vector3 (-500, -550f, o.transform.position.z+50), Quaternion.identity);
 		}
 	}
 	public void dive(){
@@ -502,9 +500,7 @@ public class RCollision : MonoBehaviour
 	blooz.parent=player;
 }
 	public void animalmakeblood(Transform o){
-		Vector3 spawnpos;
-		spawnpos=new Vector3();
-		spawnpos=o.position;
+		Vector3 spawnpos=o.position;
 		// Bleeds from the "neck" child when one exists, otherwise from the object's own position.
 		if(o.Find("neck")!=null)
 		spawnpos=o.Find("neck").position;

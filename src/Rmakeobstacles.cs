@@ -23,7 +23,7 @@ public class Rmakeobstacles : MonoBehaviour {
 		divegap = 15;
 		watergap = 10;
 		RStatus.obstacleno = 0;		
-		obstacletotal = (4);	
+		obstacletotal = 4;	
 		totalhno = 4;
 	}
 	/// <summary>

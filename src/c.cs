@@ -35,8 +35,7 @@ public class c : MonoBehaviour {
         ares.CrossFade("hit");
         camanim.Play("camsalvation");
         yield return new WaitForSeconds(1);
-        // 5/10.0f is 0.5, half speed. The .0 stops integer division from giving 0.
-        ares["kneel"].speed=5/10.0f;
+        ares["kneel"].speed=0.5f;
         ares.CrossFade("kneel");
         yield return new WaitForSeconds(3);
         // These show 6.2 seconds after start: 0.5 + 1.7 + 1 + 3.

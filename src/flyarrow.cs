@@ -57,9 +57,7 @@ public class flyarrow : MonoBehaviour
         if (((px - transform.localPosition.x) > 0.1f || (px - transform.localPosition.x) < -0.1f))
         
         {
-            float lockedX = px;
-            Vector3 currentPos = transform.position;
-            transform.position = currentPos=new Vector3( (lockedX),  (currentPos.y),  (currentPos.z));
+            transform.position = new Vector3(px, transform.position.y, transform.position.z);
         }
         transform.Translate( Vector3.forward * Time.deltaTime * speed);
         

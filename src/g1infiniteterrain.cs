@@ -35,7 +35,7 @@ public class g1infiniteterrain : MonoBehaviour {
 			
 			
 			
-			extra = transform.position.z%(14.5f*10.0f);
+			extra = transform.position.z%145;
 			// Each new section is placed 129 units ahead of this trigger along z, at x and y zero.
 			Transform thing = Object.Instantiate( terrain, new Vector3(0,0,transform.position.z+129.0f), Quaternion.Euler(0,0,0) );
 			thing.gameObject.SetActive(true);

@@ -135,7 +135,7 @@ public class g1updaterscript : MonoBehaviour {
 				}else if (rand <= 75){
 					item=4;
 				}else{
-					item =5;;
+					item =5;
 				}
 
 				switch (item) {
@@ -190,11 +190,11 @@ public class g1updaterscript : MonoBehaviour {
 					}else if (rand <= 65){
 						item=4;
 					}else if (rand <= 75){
-						item =5;;
+						item =5;
 					}else if (rand <= 90){
-						item =6;;
+						item =6;
 					}else{
-						item =7;;
+						item =7;
 					}
 
 					switch (item) {
@@ -256,7 +256,7 @@ public class g1updaterscript : MonoBehaviour {
 
 					// About half of vehicle spawns also get a coin one cargap ahead.
 					if(Random.Range(0,100)<50){
-						Transform dcoin1 = Instantiate(coin,new Vector3(coinpos,0,transform.position.z+cargap*1),Quaternion.identity); 
+						Transform dcoin1 = Instantiate(coin,new Vector3(coinpos,0,transform.position.z+cargap),Quaternion.identity); 
 						dcoin1.gameObject.active = true;
 					}
 

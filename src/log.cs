@@ -14,7 +14,7 @@ public class log : MonoBehaviour
 	public virtual void Update ()
 	{
 		// Moves 1 unit per second along its own forward axis.
-		this.transform.Translate (Vector3.forward * Time.deltaTime * 1);
+		this.transform.Translate (Vector3.forward * Time.deltaTime);
 	}
 	
 	public virtual void Main ()

@@ -15,9 +15,8 @@ using UnityEngine;
 	 /// </summary>
 	 public virtual void Update () {
 		if(fall){
-			var heightxzy = player.position.y;
 			var temp = transform.position;
-			temp.y = heightxzy;
+			temp.y = player.position.y;
 			transform.position = temp;
 		}
 	}

@@ -30,9 +30,8 @@ public class s1soldierrun : MonoBehaviour
             transform.Translate(Vector3.forward*Time.deltaTime*speed);
         // Keeps the soldier in a lane: leaving x = ±0.7 snaps him back to x = -0.001.
         if(transform.position.x <-0.7f ||transform.position.x >0.7f) {
-            float o = -0.001f;
             Vector3 position =transform.position;
-            position.x = o;
+            position.x = -0.001f;
             transform.position = position;
         }
     }

@@ -21,7 +21,7 @@ public class taking : MonoBehaviour
     public virtual void Update ()
     {
         // Moves forward one unit per scaled second.
-        transform.Translate(Vector3.forward*Time.deltaTime*1);
+        transform.Translate(Vector3.forward*Time.deltaTime);
     }
 
     public virtual void  Main ()

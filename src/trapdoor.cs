@@ -56,13 +56,10 @@ public class trapdoor : MonoBehaviour
 	public virtual void  OnTriggerEnter ( Collider o   ){
 
 		if (o.name == "Achilles" && !on) {
-			int i = (int)(90);
-			Vector3 vector3 = o.transform.eulerAngles;
-			float num;
+			Vector3 angles = o.transform.eulerAngles;
 			// Turns the hero to yaw 90 so he faces the button before pushing.
-			vector3.y = num = (float)i;
-			Vector3 vector4;
-			o.transform.eulerAngles = vector4 = vector3;
+			angles.y = 90;
+			o.transform.eulerAngles = angles;
 
 			StartCoroutine(On());
 		}
