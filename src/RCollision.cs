@@ -495,9 +495,9 @@ public class RCollision : MonoBehaviour
 	
 	// The blood is placed at a fixed height and parented to the player, so it moves with the
 	// player.
-	Transform blooz = Instantiate(blood, new Vector3(transform.position.x,0.4f, transform.position.z), Quaternion.Euler(0,270,0));
-	blooz.gameObject.active=true;
-	blooz.parent=player;
+	Transform newblood = Instantiate(blood, new Vector3(transform.position.x,0.4f, transform.position.z), Quaternion.Euler(0,270,0));
+	newblood.gameObject.active=true;
+	newblood.parent=player;
 }
 	public void animalmakeblood(Transform o){
 		Vector3 spawnpos=o.position;
@@ -505,9 +505,9 @@ public class RCollision : MonoBehaviour
 		if(o.Find("neck")!=null)
 		spawnpos=o.Find("neck").position;
 		
-		Transform blooz = Instantiate(blood, new Vector3(0,0,0), Quaternion.Euler(0,270,0));
-		blooz.gameObject.active=true;
-		blooz.transform.position=spawnpos;
+		Transform newblood = Instantiate(blood, new Vector3(0,0,0), Quaternion.Euler(0,270,0));
+		newblood.gameObject.active=true;
+		newblood.transform.position=spawnpos;
 		
 	}
 	public void x(){cheroanimation.Play("dead B");

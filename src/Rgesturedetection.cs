@@ -33,12 +33,11 @@ public class Rgesturedetection : MonoBehaviour
     public GameObject jumptut;
     public GameObject movetut;
     /// <summary>
-    /// The argument is converted to bool; true moves one lane of 1.5 units right, false left, over
-    /// 0.1 s.
+    /// True moves one lane of 1.5 units right, false left, over 0.1 s.
     /// </summary>
-    public virtual void updateSwipe(object right)
+    public virtual void updateSwipe(bool right)
     {
-        if (System.Convert.ToBoolean(right))
+        if (right)
         {
             StartCoroutine(MoveObject(transform, new Vector3(transform.position.x, transform.position.y, transform.position.z), new Vector3(transform.position.x +1.5f, transform.position.y, transform.position.z), 0.1f));
             if(RStatus.diving)
@@ -119,30 +118,30 @@ public class Rgesturedetection : MonoBehaviour
         if (RStatus.playing && !StatesCS.paused && Input.touchCount > 0 && !RStatus.diving)
         {
 
-            Touch U =Input.touches[0];
-                switch (U.phase) { 
+            Touch touch =Input.touches[0];
+                switch (touch.phase) { 
                 case TouchPhase.Began:
                         first = true;
                         moving = false;
                         inside = false;
                         invalid = false;
-                        startPos = U.position;
+                        startPos = touch.position;
                         break;
                     case TouchPhase.Moved:
                        
-                        float distance = (U.position - startPos).magnitude;
+                        float distance = (touch.position - startPos).magnitude;
                         // inside latches so a moving finger fires at most one gesture per touch.
                         if (!(distance <= minSwipeDistance) && !inside)
                         {
-                            xdisp = Mathf.Abs(U.position.x - startPos.x);
-                            ydisp = Mathf.Abs(U.position.y - startPos.y);
+                            xdisp = Mathf.Abs(touch.position.x - startPos.x);
+                            ydisp = Mathf.Abs(touch.position.y - startPos.y);
                             inside = true;
                             // Ties, where horizontal equals vertical travel, count as vertical.
                             if(!(xdisp > ydisp))
                             {
                                 if(!invalid)
                                 {
-                                    if (!(Mathf.Sign(U.position.y - startPos.y) <= 0))
+                                    if (!(Mathf.Sign(touch.position.y - startPos.y) <= 0))
                                     {
                                         up();
                                     }
@@ -157,7 +156,7 @@ public class Rgesturedetection : MonoBehaviour
                             {
                                 if (!invalid)
                                 {
-                                    if (!(Mathf.Sign(U.position.x - startPos.x) >= 0))
+                                    if (!(Mathf.Sign(touch.position.x - startPos.x) >= 0))
                                     {
                                         // Lanes are at -1.5, 0 and 1.5; a move past the outer lane
                                         // is ignored.
@@ -167,7 +166,7 @@ public class Rgesturedetection : MonoBehaviour
                                             break;
                                         }
                                      }
-                                    if (!(Mathf.Sign(U.position.x - startPos.x) <= 0))
+                                    if (!(Mathf.Sign(touch.position.x - startPos.x) <= 0))
                                     {
                                         if (!(transform.position.x >= 1.5f))
                                         {
@@ -188,17 +187,17 @@ public class Rgesturedetection : MonoBehaviour
                         // already handled while moving does nothing.
                         if (!invalid)
                         {
-                            float distance1 = (U.position - startPos).magnitude;
+                            float distance1 = (touch.position - startPos).magnitude;
                             if (!(distance1 <= minSwipeDistance1))
                             {
                                 inside = true;
-                                xdisp1 = Mathf.Abs(U.position.x - startPos.x);
-                                ydisp1 = Mathf.Abs(U.position.y - startPos.y);
+                                xdisp1 = Mathf.Abs(touch.position.x - startPos.x);
+                                ydisp1 = Mathf.Abs(touch.position.y - startPos.y);
                                 if (!(xdisp1 > ydisp1))
                                 {
                                     if (!invalid)
                                     {
-                                        if (!(Mathf.Sign(U.position.y - startPos.y) <= 0))
+                                        if (!(Mathf.Sign(touch.position.y - startPos.y) <= 0))
                                         {
                                             up();
                                         }
@@ -213,7 +212,7 @@ public class Rgesturedetection : MonoBehaviour
                                 {
                                     if (!invalid)
                                     {
-                                        if (!(Mathf.Sign(U.position.x - startPos.x) >= 0))
+                                        if (!(Mathf.Sign(touch.position.x - startPos.x) >= 0))
                                         {
                                             if (!(transform.position.x <= -1.5f))
                                             {
@@ -221,7 +220,7 @@ public class Rgesturedetection : MonoBehaviour
                                                 break;
                                             }
                                         }
-                                        if (!(Mathf.Sign(U.position.x - startPos.x) <= 0))
+                                        if (!(Mathf.Sign(touch.position.x - startPos.x) <= 0))
                                         {
                                             if (!(transform.position.x >= 1.5f))
                                             {

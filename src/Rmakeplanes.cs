@@ -29,8 +29,8 @@ if (item < 22){
         	}  
 
     extra = transform.position.z %145;
-var myholde = Instantiate(plane, new Vector3(0,-547,transform.position.z+200), Quaternion.Euler(0, 0, 0));
-myholde.gameObject.active = true;
+var newplane = Instantiate(plane, new Vector3(0,-547,transform.position.z+200), Quaternion.Euler(0, 0, 0));
+newplane.gameObject.active = true;
 
 }
 

@@ -20,9 +20,9 @@ public class SmoothFollow2D : MonoBehaviour {
 			pos.x = xpos;
 			thisTransform.position = pos;
 			float ypos = Mathf.SmoothDamp(thisTransform.position.y, target.position.y, ref velocity.y, smoothTime);
-			Vector3 hmm = thisTransform.position;
-			hmm.y = ypos;
-			thisTransform.position = hmm;
+			Vector3 newpos = thisTransform.position;
+			newpos.y = ypos;
+			thisTransform.position = newpos;
 	}
 	
 	public virtual void  Main (){}

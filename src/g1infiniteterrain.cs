@@ -37,8 +37,8 @@ public class g1infiniteterrain : MonoBehaviour {
 			
 			extra = transform.position.z%145;
 			// Each new section is placed 129 units ahead of this trigger along z, at x and y zero.
-			Transform thing = Object.Instantiate( terrain, new Vector3(0,0,transform.position.z+129.0f), Quaternion.Euler(0,0,0) );
-			thing.gameObject.SetActive(true);
+			Transform newterrain = Object.Instantiate( terrain, new Vector3(0,0,transform.position.z+129.0f), Quaternion.Euler(0,0,0) );
+			newterrain.gameObject.SetActive(true);
 			// A spawned copy turns off its own collider after its first entry, so that copy's
 			// later triggers stop firing.
 			if( this.gameObject.name.EndsWith("(Clone)") ) ((Collider)GetComponent(typeof(Collider))).enabled = false;

@@ -51,7 +51,7 @@ public class g1ponmenu : MonoBehaviour
         }
     }
 
-    public virtual void RorateObject(Transform thisTransform, Vector3 startPos, Vector3 endPos, float time)
+    public virtual void RotateObject(Transform thisTransform, Vector3 startPos, Vector3 endPos, float time)
     {
         float progress = 0;
         float rate = 1.0f / time;
