@@ -6,10 +6,6 @@ public class CamAnim1Trigger : MonoBehaviour
 {
 	public int anim1Index;
 
-	public CamAnim1Trigger()
-	{
-	}
-
 	public virtual void Trigger()
 	{
 		// Logs before incrementing, so the first call prints 0.

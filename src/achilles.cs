@@ -7,10 +7,6 @@ public class achilles : MonoBehaviour
 {
 	public Transform screen;
 
-	public achilles()
-	{
-	}
-
 	/// <summary>
 	/// Runs as a coroutine; level s1 loads 3.3 seconds in (1 + 2 + 0.3).
 	/// </summary>

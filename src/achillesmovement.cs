@@ -3,7 +3,6 @@ using UnityEngine;
 [System.Serializable]
 public class achillesmovement : MonoBehaviour {
 
-	public achillesmovement (){}
 	public virtual void OnTriggerEnter (Collider o){
 		Debug.Log(o);
 		// Colliders whose name starts with "wall" are logged twice, others once.

@@ -17,10 +17,6 @@ public class animalrun : MonoBehaviour
 
 	public Animation childanimation;
 
-	public animalrun()
-	{
-	}
-
 	public virtual IEnumerator Start()
 	{
 		childanimation = (Animation)child.GetComponent(typeof(Animation));

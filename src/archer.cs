@@ -23,8 +23,6 @@ public class archer : MonoBehaviour {
 
 public bool dead;
 
-	public archer (){}
-
 //	Use this for initialization
 	public virtual void  Start (){
 		canimation = (Animation) GetComponent(typeof(Animation));

@@ -1,10 +1,6 @@
 [System.Serializable]
 public class ramcollider : UnityEngine.MonoBehaviour
 {
-	public ramcollider()
-	{
-	}
-
 	/// <summary>
 	/// Empty Main is never called by the engine; kept for UnityScript parity.
 	/// </summary>

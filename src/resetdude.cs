@@ -4,10 +4,6 @@ public class resetdude : UnityEngine.MonoBehaviour
 	public UnityEngine.Vector3 previous;
 	public float wh;
 	
-	public resetdude()
-	{
-	}
-	
 	public virtual void Start()
 	{
 		// Ground level is fixed at zero; any frame ending below it is undone.

@@ -1,10 +1,6 @@
 [System.Serializable]
 public class s1 : UnityEngine.MonoBehaviour
 {
-	public s1()
-	{
-	}
-
 	public virtual void Main()
 	{
 	}

@@ -3,10 +3,6 @@ public class s11troll : UnityEngine.MonoBehaviour
 {
 	public UnityEngine.Animation canimation;
 	
-	public s11troll()
-	{
-	}
-	
 	public virtual void Start()
 	{
 		// Throws if no Animation component is attached to this object.

@@ -1,10 +1,6 @@
 [System.Serializable]
 public class s1camstart : UnityEngine.MonoBehaviour
 {
-	public s1camstart()
-	{
-	}
-
 	public virtual void Main()
 	{
 	}

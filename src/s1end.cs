@@ -1,10 +1,6 @@
 [System.Serializable]
 public class s1end : UnityEngine.MonoBehaviour
 {
-	public s1end()
-	{
-	}
-	
 	public virtual void Start()
 	{
 	}

@@ -3,10 +3,6 @@ public class s1soldiersignal : UnityEngine.MonoBehaviour
 {
 	public UnityEngine.Animation canimation;
 	
-	public s1soldiersignal()
-	{
-	}
-	
 	public virtual void Start()
 	{
 		// Requires an Animation component with a clip named signal1.

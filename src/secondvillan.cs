@@ -1,10 +1,6 @@
 [System.Serializable]
 public class secondvillan : UnityEngine.MonoBehaviour
 {
-	public secondvillan()
-	{
-	}
-
 	public virtual void Main()
 	{
 	}

@@ -1,10 +1,6 @@
 [System.Serializable]
 public class shield : UnityEngine.MonoBehaviour
 {
-	public shield()
-	{
-	}
-	
 	public virtual void Start()
 	{
 	}

@@ -1,10 +1,6 @@
 [System.Serializable]
 public class shielld : UnityEngine.MonoBehaviour
 {
-	public shielld()
-	{
-	}
-	
 	public virtual void Start()
 	{
 	}

@@ -1,10 +1,6 @@
 [System.Serializable]
 public class splash : UnityEngine.MonoBehaviour
 {
-	public splash()
-	{
-	}
-
 	public virtual void Main()
 	{
 	}

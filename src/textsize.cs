@@ -1,10 +1,6 @@
 [System.Serializable]
 public class textsize : UnityEngine.MonoBehaviour
 {
-	public textsize()
-	{
-	}
-
 	public virtual void Start()
 	{
 		((UnityEngine.GUIText)gameObject.GetComponent(typeof(UnityEngine.GUIText))).fontSize = UnityEngine.Screen.height / 15;

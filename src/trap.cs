@@ -3,10 +3,6 @@ public class trap : UnityEngine.MonoBehaviour
 {
 	public UnityEngine.Animation canimation;
 	
-	public trap()
-	{
-	}
-	
 	public virtual void OnTriggerEnter(UnityEngine.Collider other)
 	{
 		// Fires only for the hero rig's pelvis bone, not other colliders.
