@@ -4,7 +4,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>The levels' jobs L1-L11: cut-scenes on scaled time, traps, archers, doors and triggers.</summary>
+/// <summary>The levels: cut-scenes on scaled time, traps, archers, doors and triggers.</summary>
 public class LevelTests : SceneTest
 {
     static Animation Anim(string name, bool active = true) => Obj(name, active: active).AddComponent<Animation>();
@@ -27,7 +27,7 @@ public class LevelTests : SceneTest
     }
 
     [Fact]
-    public void L1_achilles_plays_the_intro_and_asks_for_s1_and_the_back_key_asks_for_the_map()
+    public void Achilles_plays_the_intro_and_asks_for_s1_and_the_back_key_asks_for_the_map()
     {
         var screen = Obj("screen", active: false);
         Obj("intro").AddComponent<achilles>().screen = screen.transform;
@@ -45,7 +45,7 @@ public class LevelTests : SceneTest
     }
 
     [Fact]
-    public void L2_the_soldiers_run_and_signal_and_achilles_falls_to_the_troll()
+    public void The_soldiers_run_and_signal_and_achilles_falls_to_the_troll()
     {
         var soldier = Obj("soldier");
         soldier.AddComponent<Animation>();
@@ -82,7 +82,7 @@ public class LevelTests : SceneTest
     }
 
     [Fact]
-    public void L3_the_princess_is_taken_then_the_invasion_begins()
+    public void The_princess_is_taken_then_the_invasion_begins()
     {
         var taken = Obj("taken").AddComponent<princesstaken>();
         taken.attackers = Obj("attackers", active: false);
@@ -104,7 +104,7 @@ public class LevelTests : SceneTest
     }
 
     [Fact]
-    public void L4_the_arrow_cut_scene_slows_for_the_hero_hits_the_princess_and_a_tap_skips()
+    public void The_arrow_cut_scene_slows_for_the_hero_hits_the_princess_and_a_tap_skips()
     {
         var arrowObj = Obj("arrow");
         arrowObj.AddComponent<AudioSource>();
@@ -149,7 +149,7 @@ public class LevelTests : SceneTest
     }
 
     [Fact]
-    public void L4_the_burning_ship_the_dragon_and_the_ram_play_their_timelines()
+    public void The_burning_ship_the_dragon_and_the_ram_play_their_timelines()
     {
         var mourn = Obj("mourn");
         var ship = mourn.AddComponent<g7cutscene3>();
@@ -207,7 +207,7 @@ public class LevelTests : SceneTest
     }
 
     [Fact]
-    public void L5_the_scythe_cut_scene_ends_in_the_fight_after_its_superattack()
+    public void The_scythe_cut_scene_ends_in_the_fight_after_its_superattack()
     {
         var cutObj = Obj("g10");
         var cut = cutObj.AddComponent<g10cut>();
@@ -230,7 +230,7 @@ public class LevelTests : SceneTest
     }
 
     [Fact]
-    public void L5_hellfire_and_the_scythe_close_in_on_the_hero_then_burst()
+    public void Hellfire_and_the_scythe_close_in_on_the_hero_then_burst()
     {
         var hero = Obj("achilles");
         hero.transform.position = new Vector3(0, 0, 10);
@@ -251,7 +251,7 @@ public class LevelTests : SceneTest
     }
 
     [Fact]
-    public void L6_victory_plays_and_the_swords_kill_stores_completed_8()
+    public void Victory_plays_and_the_swords_kill_stores_completed_8()
     {
         var victory = Obj("victory").AddComponent<c>();
         (victory.achilles, victory.ares, victory.camanim) = (Anim("achilles"), Anim("ares"), Anim("cam"));
@@ -287,7 +287,7 @@ public class LevelTests : SceneTest
     }
 
     [Fact]
-    public void L7_the_fire_trap_burns_in_cycles_while_the_hero_stays_and_the_spikes_rise_in_turn()
+    public void The_fire_trap_burns_in_cycles_while_the_hero_stays_and_the_spikes_rise_in_turn()
     {
         var trapObj = Zone("firetrap");
         var trap = trapObj.AddComponent<firetrap>();
@@ -321,7 +321,7 @@ public class LevelTests : SceneTest
     }
 
     [Fact]
-    public void L8_archers_and_rams_fire_while_the_hero_stays_in_range_and_stop_when_he_leaves()
+    public void Archers_and_rams_fire_while_the_hero_stays_in_range_and_stop_when_he_leaves()
     {
         var archerZone = Zone("archerzone");
         var archer = archerZone.AddComponent<archerFire>();
@@ -376,7 +376,7 @@ public class LevelTests : SceneTest
     }
 
     [Fact]
-    public void L9_the_trapdoor_opens_for_its_delay_then_closes()
+    public void The_trapdoor_opens_for_its_delay_then_closes()
     {
         var door = Obj("door20");
         Trigger(door);
@@ -403,7 +403,7 @@ public class LevelTests : SceneTest
     }
 
     [Fact]
-    public void L10_level_triggers_enable_their_parts_and_reset_and_the_emitter_sends_logs()
+    public void Level_triggers_enable_their_parts_and_reset_and_the_emitter_sends_logs()
     {
         var hero = Achilles(-5);
         var setter = Obj("setter");
@@ -441,7 +441,7 @@ public class LevelTests : SceneTest
     }
 
     [Fact]
-    public void L11_the_attack_button_the_camera_trigger_and_the_loggers()
+    public void The_attack_button_the_camera_trigger_and_the_loggers()
     {
         var attack = Obj("attackbutton").AddComponent<attack1>();
         (attack.cam, attack.achilles) = (Anim("cam").transform, Anim("hero").transform);

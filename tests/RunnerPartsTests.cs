@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>The runner's jobs R11-R20: its sections, clean-up, tutorial, archers, animals and effects.</summary>
+/// <summary>The runner's parts: its sections, clean-up, tutorial, archers, animals and effects.</summary>
 public class RunnerPartsTests : SceneTest
 {
     static GameObject Sample(string name) => Obj(name, active: false);
@@ -31,7 +31,7 @@ public class RunnerPartsTests : SceneTest
     }
 
     [Fact]
-    public void R11_sections_are_spawned_ahead_one_gap_apart_at_growing_speed()
+    public void Sections_are_spawned_ahead_one_gap_apart_at_growing_speed()
     {
         var maker = Maker();
         RStatus.speed = 7;
@@ -97,7 +97,7 @@ public class RunnerPartsTests : SceneTest
     }
 
     [Fact]
-    public void R11_land_holders_fill_a_lane_slot_and_createside_a_side_slot()
+    public void Land_holders_fill_a_lane_slot_and_createside_a_side_slot()
     {
         foreach (var type in new[] { typeof(holder1), typeof(holder2_complete), typeof(holder2_enemy), typeof(holder2_runner), typeof(holder3), typeof(createside) })
         {
@@ -130,7 +130,7 @@ public class RunnerPartsTests : SceneTest
     }
 
     [Fact]
-    public void R12_dive_and_water_holders_fill_their_slots()
+    public void Dive_and_water_holders_fill_their_slots()
     {
         foreach (var type in new[] { typeof(diveholder), typeof(diveholderhole), typeof(waterbig), typeof(waterholdertwin), typeof(watersingle), typeof(watertree) })
         {
@@ -163,7 +163,7 @@ public class RunnerPartsTests : SceneTest
     }
 
     [Fact]
-    public void R13_clean_up_triggers_free_the_slot_and_remove_what_is_passed()
+    public void Clean_up_triggers_free_the_slot_and_remove_what_is_passed()
     {
         var section = Obj("section");
         var cleanup = Obj("cleanup", section);
@@ -192,7 +192,7 @@ public class RunnerPartsTests : SceneTest
     }
 
     [Fact]
-    public void R13_newterrain_frees_its_slot_and_Rmakeplanes_lays_a_plane_ahead()
+    public void Newterrain_frees_its_slot_and_Rmakeplanes_lays_a_plane_ahead()
     {
         var piece = Obj("piece");
         Trigger(Obj("edge", piece)).gameObject.AddComponent<newterrain>().myparent = piece;
@@ -222,7 +222,7 @@ public class RunnerPartsTests : SceneTest
     }
 
     [Fact]
-    public void R14_a_tutorial_prompt_slows_time_until_the_prompted_swipe()
+    public void A_tutorial_prompt_slows_time_until_the_prompted_swipe()
     {
         var tut = Prompter();
         Obj("objump").AddComponent<BoxCollider>();
@@ -259,7 +259,7 @@ public class RunnerPartsTests : SceneTest
     }
 
     [Fact]
-    public void R14_tutobstaclemaker_throws_an_obstacle_into_the_heros_lane()
+    public void Tutobstaclemaker_throws_an_obstacle_into_the_heros_lane()
     {
         var player = Obj("player");
         player.transform.position = new Vector3(1.5f, 0, 0);
@@ -276,7 +276,7 @@ public class RunnerPartsTests : SceneTest
     }
 
     [Fact]
-    public void R15_the_archer_shoots_when_the_hero_comes_near_and_dies_to_a_deflected_arrow()
+    public void The_archer_shoots_when_the_hero_comes_near_and_dies_to_a_deflected_arrow()
     {
         var player = Obj("player");
         Obj("chesttarget", Obj("hero", Obj("outer", player)));
@@ -310,7 +310,7 @@ public class RunnerPartsTests : SceneTest
     }
 
     [Fact]
-    public void R15_a_flying_arrow_speeds_up_to_35_and_is_deflected_back()
+    public void A_flying_arrow_speeds_up_to_35_and_is_deflected_back()
     {
         RStatus.arrowspeed = 34.8f;
         RStatus.playing = true;
@@ -337,7 +337,7 @@ public class RunnerPartsTests : SceneTest
     }
 
     [Fact]
-    public void R15_wooshblood_spatters_at_the_archers_height()
+    public void Wooshblood_spatters_at_the_archers_height()
     {
         foreach (var (name, y) in new[] { ("orc", 0.8f), ("mermaid", 0.2f) })
         {
@@ -351,7 +351,7 @@ public class RunnerPartsTests : SceneTest
     }
 
     [Fact]
-    public void R16_an_animal_chases_unless_touched_in_its_first_second()
+    public void An_animal_chases_unless_touched_in_its_first_second()
     {
         RStatus.playing = true;
         var target = Obj("target");
@@ -378,7 +378,7 @@ public class RunnerPartsTests : SceneTest
     }
 
     [Fact]
-    public void R16_attackers_walk_on()
+    public void Attackers_walk_on()
     {
         var a = Obj("attacker");
         a.AddComponent<Animation>();
@@ -391,7 +391,7 @@ public class RunnerPartsTests : SceneTest
     }
 
     [Fact]
-    public void R17_fps_shows_the_frame_rate()
+    public void Fps_shows_the_frame_rate()
     {
         var counter = Obj("fps").AddComponent<fps>();
         counter.gz = Obj("text").AddComponent<Text>();
@@ -400,7 +400,7 @@ public class RunnerPartsTests : SceneTest
     }
 
     [Fact]
-    public void R18_timed_removal()
+    public void Timed_removal()
     {
         var d = Obj("d"); d.AddComponent<deactivate>();
         var d3 = Obj("d3"); d3.AddComponent<destroyin3>();
@@ -423,7 +423,7 @@ public class RunnerPartsTests : SceneTest
     }
 
     [Fact]
-    public void R19_rotations_and_followers_move_their_objects()
+    public void Rotations_and_followers_move_their_objects()
     {
         var bdo = Obj("bd"); bdo.AddComponent<bd>();
         var coin = Obj("coin"); coin.AddComponent<coinrotation>();
@@ -454,7 +454,7 @@ public class RunnerPartsTests : SceneTest
     }
 
     [Fact]
-    public void R20_looks_follow_time_and_the_screen()
+    public void Looks_follow_time_and_the_screen()
     {
         Screen.height = 1500;
         Screen.width = 1000;

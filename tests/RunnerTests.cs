@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>The runner's jobs R1-R10 through its scene, as the example builds it.</summary>
+/// <summary>The runner's menu, run, swipes, pause, hazards, pickups, dive, tilt and revive through its scene, as the example builds it.</summary>
 public class RunnerTests : SceneTest
 {
     RunnerScene s;
@@ -38,7 +38,7 @@ public class RunnerTests : SceneTest
     }
 
     [Fact]
-    public void R1_the_menu_grants_gems_on_the_first_play_picks_the_hero_and_shows_the_totals()
+    public void The_menu_grants_gems_on_the_first_play_picks_the_hero_and_shows_the_totals()
     {
         PlayerPrefs.SetInt("High_Score", 50);
         PlayerPrefs.SetInt("Total_Coin", 7);
@@ -69,7 +69,7 @@ public class RunnerTests : SceneTest
     }
 
     [Fact]
-    public void R2_StartGame_resets_the_run_and_turns_on_the_tutorial_or_the_obstacle_starter()
+    public void StartGame_resets_the_run_and_turns_on_the_tutorial_or_the_obstacle_starter()
     {
         Menu(tutorial: true);
         RStatus.scorefinal = 99;
@@ -88,7 +88,7 @@ public class RunnerTests : SceneTest
     }
 
     [Fact]
-    public void R3_the_player_runs_forward_and_the_score_follows_z()
+    public void The_player_runs_forward_and_the_score_follows_z()
     {
         Run();
         Engine.Run(2);
@@ -115,7 +115,7 @@ public class RunnerTests : SceneTest
     }
 
     [Fact]
-    public void R4_swipes_change_lane_jump_and_attack_within_the_lanes()
+    public void Swipes_change_lane_jump_and_attack_within_the_lanes()
     {
         Run();
         RunnerScene.Swipe(-150, 0);
@@ -166,7 +166,7 @@ public class RunnerTests : SceneTest
     }
 
     [Fact]
-    public void R5_the_back_key_pauses_resumes_and_from_a_finished_run_goes_home()
+    public void The_back_key_pauses_resumes_and_from_a_finished_run_goes_home()
     {
         Run();
         Input.PressKey(KeyCode.Escape);
@@ -190,7 +190,7 @@ public class RunnerTests : SceneTest
     }
 
     [Fact]
-    public void R6_an_obstacle_ends_the_run_and_saves_the_coins_and_the_high_score()
+    public void An_obstacle_ends_the_run_and_saves_the_coins_and_the_high_score()
     {
         Run();
         PlayerPrefs.SetInt("Total_Coin", 10);
@@ -283,7 +283,7 @@ public class RunnerTests : SceneTest
     }
 
     [Fact]
-    public void R7_coins_and_gems_are_picked_up()
+    public void Coins_and_gems_are_picked_up()
     {
         Run();
         var coin = Touch("coin");
@@ -298,7 +298,7 @@ public class RunnerTests : SceneTest
     }
 
     [Fact]
-    public void R8_the_exit_dives_the_impact_swims_and_the_water_end_runs_again()
+    public void The_exit_dives_the_impact_swims_and_the_water_end_runs_again()
     {
         Run();
         Touch("exit");
@@ -373,7 +373,7 @@ public class RunnerTests : SceneTest
     }
 
     [Fact]
-    public void R9_tilting_during_the_dive_steers_within_the_lanes_and_yaw_limits()
+    public void Tilting_during_the_dive_steers_within_the_lanes_and_yaw_limits()
     {
         Run();
         RStatus.diveaccel = true;
@@ -394,7 +394,7 @@ public class RunnerTests : SceneTest
     }
 
     [Fact]
-    public void R10_a_paid_revive_costs_doubling_gems_and_the_grace_timeline_follows()
+    public void A_paid_revive_costs_doubling_gems_and_the_grace_timeline_follows()
     {
         Run();
         Touch("coin");

@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>The second runner's jobs G1-G5, its scene starting at g1ponmenu.</summary>
+/// <summary>The second runner, its scene starting at g1ponmenu.</summary>
 public class SecondRunnerTests : SceneTest
 {
     g1ponmenu menu;
@@ -38,7 +38,7 @@ public class SecondRunnerTests : SceneTest
     }
 
     [Fact]
-    public void G1_a_tap_starts_a_run_and_clears_the_old_copies()
+    public void A_tap_starts_a_run_and_clears_the_old_copies()
     {
         Menu();
         Assert.True(g1ponmenu.home && menu.ericanimation.IsPlaying("idle"));
@@ -81,7 +81,7 @@ public class SecondRunnerTests : SceneTest
     }
 
     [Fact]
-    public void G2_the_updater_spawns_roadside_objects_vehicles_and_coins_and_scores_8_per_2_units()
+    public void The_updater_spawns_roadside_objects_vehicles_and_coins_and_scores_8_per_2_units()
     {
         var runner = Obj("runner");
         var updater = runner.AddComponent<g1updaterscript>();
@@ -104,7 +104,7 @@ public class SecondRunnerTests : SceneTest
     }
 
     [Fact]
-    public void G2_terrain_and_obstacle_holders_are_laid_ahead()
+    public void Terrain_and_obstacle_holders_are_laid_ahead()
     {
         var places = Obj("PlaceHolders");
         Obj("Holder1", places, active: false);
@@ -136,7 +136,7 @@ public class SecondRunnerTests : SceneTest
     }
 
     [Fact]
-    public void G3_a_coin_ahead_of_the_hero_is_counted_once()
+    public void A_coin_ahead_of_the_hero_is_counted_once()
     {
         var coin = Obj("meat");
         coin.transform.position = new Vector3(0, 0, 0.5f);
@@ -161,7 +161,7 @@ public class SecondRunnerTests : SceneTest
     }
 
     [Fact]
-    public void G4_obstacles_and_traps_end_the_run_with_the_heros_death()
+    public void Obstacles_and_traps_end_the_run_with_the_heros_death()
     {
         g1ponmenu.playing = true;
         var hero = Hero(0);
@@ -193,7 +193,7 @@ public class SecondRunnerTests : SceneTest
     }
 
     [Fact]
-    public void G4_the_spartan_kills_the_hero_unless_he_strikes_with_attack_4()
+    public void The_spartan_kills_the_hero_unless_he_strikes_with_attack_4()
     {
         foreach (var attacking in new[] { false, true })
         {
@@ -232,7 +232,7 @@ public class SecondRunnerTests : SceneTest
     }
 
     [Fact]
-    public void G4_a_trap_springs_when_the_pelvis_enters()
+    public void A_trap_springs_when_the_pelvis_enters()
     {
         var trapObj = Obj("trap");
         Trigger(trapObj);
@@ -244,7 +244,7 @@ public class SecondRunnerTests : SceneTest
     }
 
     [Fact]
-    public void G5_the_back_button_goes_home_saves_the_run_and_calls_the_activitys_Launch()
+    public void The_back_button_goes_home_saves_the_run_and_calls_the_activitys_Launch()
     {
         PlayerPrefs.SetInt("Total_Coin", 5);
         PlayerPrefs.SetInt("High_Score", 30);
