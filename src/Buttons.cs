@@ -18,8 +18,7 @@ public class Buttons : MonoBehaviour {
 
 	public void Update(){
 	// On Android the back key reports as Escape.
-	bool tap=Input.GetKeyDown(KeyCode.Escape);
-	if (tap)
+	if (Input.GetKeyDown(KeyCode.Escape))
 	{
 		if(RStatus.playing)
 			OnClick();
